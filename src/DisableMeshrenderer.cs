@@ -1,0 +1,28 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Hides whatever's renderer while a collider is inside this trigger, and shows it again on exit.
+/// </summary>
+[Serializable]
+public class DisableMeshrenderer : MonoBehaviour
+{
+	public GameObject whatever;
+
+	public virtual void OnTriggerEnter(Collider other)
+	{
+		whatever.renderer.enabled = false;
+		return;
+	}
+
+	public virtual void OnTriggerExit(Collider other)
+	{
+		whatever.renderer.enabled = true;
+		return;
+	}
+
+	public virtual void Main()
+	{
+		return;
+	}
+}

@@ -1,0 +1,28 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class DraroTra_DGH1_Scrolling_Texture : MonoBehaviour
+{
+	public float scrollSpeed;
+	public float scrollSpeed2;
+
+	public DraroTra_DGH1_Scrolling_Texture() : base()
+	{
+		scrollSpeed = 0.04f;
+		scrollSpeed2 = 0.03f;
+	}
+
+	public virtual void FixedUpdate()
+	{
+		float x = Time.time * scrollSpeed;
+		float y = Time.time * scrollSpeed2;
+		// Both offsets grow with elapsed time. U uses scrollSpeed2, and V scrolls negative by
+		// scrollSpeed.
+		renderer.material.mainTextureOffset = new Vector2(y, -x);
+	}
+
+	public virtual void Main()
+	{
+	}
+}

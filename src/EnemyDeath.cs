@@ -1,0 +1,59 @@
+using System;
+using System.Collections;
+using UnityEngine;
+
+[Serializable]
+public class EnemyDeath : MonoBehaviour
+{
+	public Transform BloodSplat;
+	public AudioClip splat;
+	[NonSerialized]
+	public static int kills;
+	public GUIText killsnum;
+
+	static EnemyDeath()
+	{
+		return;
+	}
+
+	public virtual void Awake()
+	{
+		kills = 0;
+		return;
+	}
+
+	public virtual void OnTriggerEnter(Collider other)
+	{
+		if (other.gameObject.tag == "Player")
+		{
+			Instantiate(BloodSplat, transform.position, transform.rotation);
+			audio.clip = splat;
+			audio.Play();
+			kills += 127;
+			killsnum.text = kills.ToString();
+			// Writes the running total to PlayerPrefs under Campkills on every kill.
+			Savekills();
+			StartCoroutine(Destroy());
+		}
+
+		return;
+	}
+
+	public virtual IEnumerator Destroy()
+	{
+		// Destroys the enemy 0.1 s after the hit instead of at once.
+		yield return new WaitForSeconds(0.1f);
+		Destroy(gameObject);
+	}
+
+	public virtual void Savekills()
+	{
+		PlayerPrefs.SetInt("Campkills", kills);
+		return;
+	}
+
+	public virtual void Main()
+	{
+		return;
+	}
+}

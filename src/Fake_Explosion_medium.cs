@@ -1,0 +1,44 @@
+using System;
+using System.Collections;
+using UnityEngine;
+
+[Serializable]
+public class Fake_Explosion_medium : MonoBehaviour
+{
+	public Transform explosionPrefab;
+	public AudioClip explosionSound;
+	public bool wrongBomb;
+	public GameObject robot;
+
+	/// <summary>
+	/// Any collider entering the trigger sets off the blast and destroys robot. The scene
+	/// bogey_bogey_medium reloads one second later.
+	/// </summary>
+	public virtual IEnumerator OnTriggerEnter()
+	{
+		wrongBomb = true;
+		audio.clip = explosionSound;
+		audio.Play();
+		Instantiate(explosionPrefab, transform.position, transform.rotation);
+		Destroy(robot.gameObject);
+		yield return new WaitForSeconds(1f);
+		Application.LoadLevel("bogey_bogey_medium");
+	}
+
+	public virtual void OnGUI()
+	{
+		var showWarning = true;
+		// The warning shows during that one-second wait, until the reload.
+		if (wrongBomb == showWarning)
+		{
+			GUI.Label(new Rect(Screen.width / 2 - 76, 120, 200, 50), "You can\'t disarm that bomb!");
+		}
+
+		return;
+	}
+
+	public virtual void Main()
+	{
+		return;
+	}
+}

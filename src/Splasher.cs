@@ -1,0 +1,20 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class Splasher : MonoBehaviour
+{
+	public Transform Splash;
+
+	public virtual void OnTriggerEnter()
+	{
+		// Spawns a Splash here on every trigger entry, whatever entered.
+		Instantiate(Splash, transform.position, transform.rotation);
+		return;
+	}
+
+	public virtual void Main()
+	{
+		return;
+	}
+}

@@ -1,0 +1,40 @@
+using UnityEngine;
+
+[System.Serializable]
+public class Timer : MonoBehaviour {
+
+[SerializeField]
+public float time;
+
+public bool finished;
+
+public AudioClip finishsound;
+
+public GUIText GuiTime;
+
+public void Update () {
+if(finished==false){
+ time += Time.deltaTime;
+}
+}
+public void OnTriggerEnter () {
+
+// Any trigger contact stops Update from adding time.
+finished = true;
+audio.clip = finishsound;
+audio.Play();
+}	
+public void OnGUI(){
+	
+	bool displayResults = true;
+	
+		if(finished==displayResults){
+		    GUI.Label(new Rect(Screen.width/2-50,100,200,50), "Your Time = "+time);
+		    GUI.Label(new Rect(Screen.width/2-50,120,200,40), "Best Time = 60.252");
+		} else {
+		   GuiTime.text = time.ToString();
+		   // Rounds to three decimals each frame while running, e.g. 12.34567 becomes 12.346.
+		   time = Mathf.Round(time*1000)/1000;
+		}  
+    }
+}

@@ -1,0 +1,112 @@
+using System;
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// Spoken 3-2-1 countdown, a clock from "Go!" to the first trigger entry, and last and best times
+/// kept under the "l6" keys.
+/// </summary>
+[Serializable]
+public class Timer_Start_l6 : MonoBehaviour
+{
+    public float time;
+    public float besttime;
+    public bool finished;
+    public AudioClip finishsound;
+    public GUIText GuiTime;
+    public AudioClip thr21gosound;
+    public GUIText thr21go;
+    public bool starttime;
+ 
+    public bool checkOnce = true;
+ 
+
+    public virtual void  Start ()
+    {
+        bool shouldStart = true;
+        time = 0;
+        starttime = true;
+        if (starttime == shouldStart) StartCoroutine("CountDown");
+    }
+
+    public virtual IEnumerator CountDown ()
+    {
+        audio.clip = thr21gosound;
+        audio.Play();
+        thr21go.text = " 3";
+        yield return new WaitForSeconds(1);
+        audio.clip = thr21gosound;
+        audio.Play();
+        thr21go.text = " 2";
+        yield return new WaitForSeconds(1);
+        audio.clip = thr21gosound;
+        audio.Play();
+        thr21go.text = " 1";
+        yield return new WaitForSeconds(1);
+        audio.clip = thr21gosound;
+        audio.Play();
+        thr21go.text = "Go!";
+        yield return new WaitForSeconds(0.2f);
+        thr21go.text = string.Empty;
+    }
+
+
+    public virtual void  Update ()
+    {
+        // Stays at zero until CountDown blanks thr21go, about 3.2 s after Start.
+        if (finished == false && thr21go.text == string.Empty) time = time + Time.deltaTime;
+    }
+
+
+    public virtual IEnumerator  OnTriggerEnter ()
+    {
+        finished = true;
+        audio.clip = finishsound;
+        audio.Play();
+
+        besttime = time;
+        yield return new WaitForSeconds(1.5f);
+        // checkOnce stops repeat trigger entries during the wait from saving and loading twice.
+        if (checkOnce) CheckResults();
+    }
+
+    public virtual void  OnGUI ()
+    {
+        bool isFinished = true;
+        if (finished == isFinished && thr21go.text == string.Empty)
+        {
+            GUI.Label(new Rect(Screen.width / 2 - 50, 200, 200, 50), "Your Time = " + time);
+        }
+        else
+        {
+            GuiTime.text = time.ToString();
+            // Rounds to milliseconds after the value is shown, e.g. 12.34567 becomes 12.346.
+            time = Mathf.Round(time * 1000) / 1000;
+        }
+    }
+
+    public virtual void  CheckResults ()
+    {
+        checkOnce = false;
+
+        PlayerPrefs.SetFloat("l6lasttime", time);
+        
+        // A missing key reads 0, so the first finish seeds the best with this run and, being
+        // equal, goes to level_2_select.
+        if (PlayerPrefs.GetFloat("l6btime") == 0) PlayerPrefs.SetFloat("l6btime", besttime);
+
+        // Ties are no record.
+        if (time >= PlayerPrefs.GetFloat("l6btime"))
+        {
+            PlayerPrefs.Save();
+            Application.LoadLevel("level_2_select");
+        
+        }
+        else
+        {
+            PlayerPrefs.SetFloat("l6btime", time);
+            Application.LoadLevel("new_rec6");
+            
+        }         
+    }
+}

@@ -1,0 +1,53 @@
+using System;
+using System.Collections;
+using UnityEngine;
+
+[Serializable]
+public class bogey_end_medium : MonoBehaviour
+{
+	public AudioClip fart;
+	public int bogeyhits;
+
+	public bogey_end_medium()
+	{
+	}
+
+	public virtual void Awake()
+	{
+		bogeyhits = 0;
+	}
+
+	public virtual void OnMouseEnter()
+	{
+		renderer.material.color = Color.red;
+	}
+
+	public virtual void OnMouseExit()
+	{
+		renderer.material.color = Color.red;
+	}
+
+	public virtual void OnMouseDown()
+	{
+		audio.clip = fart;
+		audio.Play();
+		bogeyhits += 1;
+		StartCoroutine(Checkclicks());
+	}
+
+	/// <summary>
+	/// Only the first click schedules the load, 1 second later. Further clicks just play the sound.
+	/// </summary>
+	public virtual IEnumerator Checkclicks()
+	{
+		if (bogeyhits == 1)
+		{
+			yield return new WaitForSeconds(1);
+			Application.LoadLevel("bogey_bogey_medium");
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,41 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class bullitinfireball_1_DD : MonoBehaviour
+{
+	public bool help;
+	public Transform bullitPrefab;
+	public string fireball;
+	public string fire;
+	public AudioClip shootsound;
+
+	public bullitinfireball_1_DD()
+	{
+		help = true;
+	}
+
+	public virtual void Update()
+	{
+		if (networkView.isMine)
+			LateUpdate();
+	}
+
+	public virtual void LateUpdate()
+	{
+		bool y = true;
+		if (help == y && Input.GetButtonDown(fire))
+		{
+			audio.clip = shootsound;
+			audio.Play();
+			// Spawns at the object named by fireball, which must exist in the scene. The force
+			// pushes along this object's facing.
+			Transform x = (Transform)GameObject.Instantiate(bullitPrefab, GameObject.Find(fireball).transform.position, Quaternion.identity);
+			x.rigidbody.AddForce(transform.forward * 9000);
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

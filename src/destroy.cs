@@ -1,0 +1,22 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class destroy : MonoBehaviour
+{
+	public destroy()
+	{
+	}
+
+	/// <summary>
+	/// Any collider entering this trigger removes this object, regardless of tag.
+	/// </summary>
+	public virtual void OnTriggerEnter()
+	{
+		UnityEngine.Object.Destroy(gameObject);
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,17 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Spawns splashPrefab at this object's position, unrotated, whenever any collider enters the
+/// trigger.
+/// </summary>
+[Serializable]
+public class watersplash : MonoBehaviour
+{
+    public GameObject splashPrefab;
+
+    public void OnTriggerEnter()
+    {
+        UnityEngine.Object.Instantiate((UnityEngine.Object) this.splashPrefab, this.transform.position, Quaternion.identity);
+    }
+}

@@ -1,0 +1,52 @@
+using UnityEngine;
+using System;
+
+[Serializable]
+public class ztest_PC : MonoBehaviour
+{
+    public float MoveSpeed;
+    public float JumpSpeed;
+    public Vector3 MoveDirection;
+    public float Gravity;
+    public bool JumpActive;
+
+    public ztest_PC()
+    {
+        this.MoveSpeed = 50f;
+        this.JumpSpeed = 55f;
+        this.MoveDirection = Vector3.zero;
+        this.Gravity = 45f;
+    }
+
+    public void Start()
+    {
+    }
+
+    public void Update()
+    {
+        // Input is read only while JumpActive, which starts false and is set only by Main, so Main
+        // must be called for movement to begin.
+        if(this.JumpActive)
+        {
+            this.MoveDirection = new Vector3(Input.GetAxis("Horizontal"), (float) 0, Input.GetAxis("vertical"));
+            this.MoveDirection = this.transform.TransformDirection(this.MoveDirection);
+            this.MoveDirection *= this.MoveSpeed;
+        }
+    }
+
+    public void Main()
+    {
+        if(this.JumpActive)
+        {
+            // Space sets vertical speed, then gravity subtracts at once, e.g. 55 - 45 * 0.02 =
+            // 54.1.
+            if(Input.GetKey(KeyCode.Space))
+                this.MoveDirection.y = this.JumpSpeed;
+            this.MoveDirection.y -= this.Gravity * Time.deltaTime;
+            CharacterController component = (CharacterController) this.GetComponent(typeof(CharacterController));
+            CollisionFlags collisionFlags = component.Move(this.MoveDirection * Time.deltaTime);
+            // Grounded only when the move hit something below, allowing the next jump.
+            this.JumpActive = (collisionFlags & CollisionFlags.Below) != 0;
+        }
+    }
+}
