@@ -1,5 +1,3 @@
-using Boo.Lang;
-using Boo.Lang.Runtime;
 using System.Collections;
 [System.Serializable]
 public class high_scores_ls1 : UnityEngine.MonoBehaviour
