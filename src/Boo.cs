@@ -726,8 +726,8 @@ public class name_say : UnityEngine.MonoBehaviour
 	
 	public void Start()
 	{
-		// This reads the Object name of the component's GameObject, not the myname field.
-		guiText.text = thename.name;
+		// Shows the name kept in the name component's myname field.
+		guiText.text = thename.myname;
 	}
 	
 	public void Update()
@@ -742,7 +742,7 @@ public class play_fart : UnityEngine.MonoBehaviour
 	public UnityEngine.AudioClip fart;
 
 	
-	public void TriggerEnter()
+	public void OnTriggerEnter()
      {
            audio.clip = fart;
            audio.Play();

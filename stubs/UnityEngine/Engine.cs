@@ -136,7 +136,7 @@ namespace UnityEngine
 			if (obj.destroyed) return;
 			obj.destroyed = true;
 			GameObject o = obj as GameObject;
-			if (o != null)
+			if (!ReferenceEquals(o, null))
 			{
 				foreach (Component c in o.components) c.destroyed = true;
 				objects.Remove(o);
