@@ -38,7 +38,7 @@ namespace UnityEngine
 
 		public override string ToString()
 		{
-			return string.Format(CultureInfo.InvariantCulture, "({0:F2}, {1:F2}, {2:F2})", x, y, z);
+			return "(" + Mathf.Text(x) + ", " + Mathf.Text(y) + ", " + Mathf.Text(z) + ")";
 		}
 	}
 
@@ -50,7 +50,7 @@ namespace UnityEngine
 
 		public override string ToString()
 		{
-			return string.Format(CultureInfo.InvariantCulture, "({0:F2}, {1:F2})", x, y);
+			return "(" + Mathf.Text(x) + ", " + Mathf.Text(y) + ")";
 		}
 	}
 
@@ -102,7 +102,7 @@ namespace UnityEngine
 		{
 			double d = radians * 180 / Math.PI % 360;
 			if (d < 0) d += 360;
-			return d >= 359.9999 ? 0 : (float)d;
+			return d >= 359.9999 ? 0 : (float)d + 0f;
 		}
 
 		internal Quaternion Normalized()
@@ -196,7 +196,7 @@ namespace UnityEngine
 
 		public override string ToString()
 		{
-			return string.Format(CultureInfo.InvariantCulture, "({0:F2}, {1:F2}, {2:F2}, {3:F2})", x, y, z, w);
+			return "(" + Mathf.Text(x) + ", " + Mathf.Text(y) + ", " + Mathf.Text(z) + ", " + Mathf.Text(w) + ")";
 		}
 	}
 
@@ -234,6 +234,8 @@ namespace UnityEngine
 		public static float Abs(float f) { return Math.Abs(f); }
 		// Half to even, as Math.Round does.
 		public static float Round(float f) { return (float)Math.Round(f); }
+		// Two decimals, with no sign on a value that rounds to zero.
+		internal static string Text(float f) { return (Math.Round(f, 2) + 0.0).ToString("F2", CultureInfo.InvariantCulture); }
 		public static float Clamp01(float t) { return t < 0 ? 0 : t > 1 ? 1 : t; }
 		public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
 		public static float LerpAngle(float a, float b, float t)
