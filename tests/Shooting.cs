@@ -62,3 +62,111 @@ frames 30");
 			"AmmoText GUIText.text = Ammo 3 / 100\n4.04 play shot\n4.04 instantiate Bullet(Clone)\n4.54 destroy Bullet(Clone)\n", output);
 	}
 }
+
+public class TargetsAndEnemies
+{
+	static string Targets(int count)
+	{
+		string scene = "prefab Splat\nobject Kills\nadd Kills GUIText\nobject Exit\nobject Fire tag=fireball\n";
+		for (int i = 1; i <= count; i++)
+			scene += $"object Target{i}\nadd Target{i} DraroTra_DGH1_Target_Kill BloodSplat=Splat killsnum=Kills exitblokr=Exit\n";
+		return scene;
+	}
+
+	[Fact]
+	public void J19_AFireballHitSplatsCountsAndRemovesTheTarget()
+	{
+		string output = Run(Targets(1) + "hit Target1 Fire\nframes 6\nshow Kills GUIText.text");
+		Assert.Equal("0.00 instantiate Splat(Clone)\n0.10 destroy Target1\nKills GUIText.text = 1\n", output);
+	}
+
+	[Fact]
+	public void J19_TheExitBlockerGoesAtExactly13Kills()
+	{
+		string scene = Targets(13);
+		for (int i = 1; i <= 12; i++) scene += $"hit Target{i} Fire\n";
+		string output = Run(scene + "frames 1\nshow Exit Transform.position\nhit Target13 Fire\nframes 1\n");
+		Assert.DoesNotContain("destroy Exit", output.Substring(0, output.IndexOf("Exit Transform.position")));
+		Assert.EndsWith("Exit Transform.position = (0.00, 0.00, 0.00)\n0.02 instantiate Splat(Clone)\n0.02 destroy Exit\n", output);
+	}
+
+	[Fact]
+	public void J19_DoorsOpenForThePlayerBallsAndFireballsRemoveAndTheRuleShowsInside()
+	{
+		string output = Run(@"
+object Player tag=Player
+object Fire tag=fireball
+object Ball tag=ball
+object Door
+add Door Animation
+add Door DraroTra_DGH1_Destroy_Door_oce
+object Pad
+add Pad DraroTra_DGH1_Open_Door
+object Gate position=7,1,2
+object Opener
+add Opener Dooropener target=Gate
+object Rule
+add Rule DraroTra_DGH1_Display_Win_Rule_ote
+object Target
+add Target DraroTra_DGH1_Destroy_Target_oce
+enter Pad Player
+enter Opener Player
+enter Rule Player
+hit Target Ball
+hit Door Fire
+frames 1
+show Gate Transform.position
+frames 100");
+		Assert.Equal("0.00 animation Door_Open\n0.00 log Character Went Through\n0.00 label You must shoot at least 13 targets\n" +
+			"0.00 destroy Target\nGate Transform.position = (0.00, 1.00, 2.00)\n2.00 destroy Door\n", output);
+	}
+
+	[Fact]
+	public void J20_TheChaserTurnsToThePlayerAndDiesOnTouchScoring127()
+	{
+		string output = Run(@"
+prefab Splat
+object Kills
+add Kills GUIText
+object Player tag=Player position=10,0,0
+object Enemy
+add Enemy AudioSource
+add Enemy ChaseAI
+add Enemy EnemyDeath BloodSplat=Splat splat=splat killsnum=Kills
+frames 50
+show Enemy Transform.position
+enter Enemy Player
+frames 6
+show Kills GUIText.text
+prefs");
+		Assert.Equal("Enemy Transform.position = (2.52, 0.00, 1.07)\n1.00 instantiate Splat(Clone)\n1.00 play splat\n1.10 destroy Enemy\n" +
+			"Kills GUIText.text = 127\nCampkills = 127\n", output);
+	}
+
+	[Fact]
+	public void J20_TheSpawnerSpawnsEveryTenthOfASecondAndOnlyThePlayerRemovesTheWave()
+	{
+		string output = Run(@"
+prefab Zombie
+object Spawner position=5,0,5
+add Spawner Spawner0 zombiePrefab=Zombie
+frames 1
+show Zombie(Clone) Transform.position
+frames 50");
+		Assert.Equal(11, output.Split("instantiate Zombie(Clone)").Length - 1);
+		float[] p = Vector(output, "Zombie(Clone) Transform.position");
+		Assert.InRange(p[0], 4.5f, 5.5f);
+		Assert.InRange(p[2], 4.5f, 5.5f);
+		output = Run(@"
+object Player tag=Player
+object SpawnWave1
+object Trigger
+add Trigger TriggerSpawn_1
+object Rock
+enter Trigger Rock
+frames 1
+enter Trigger Player
+frames 1");
+		Assert.Equal("0.02 destroy SpawnWave1\n", output);
+	}
+}
