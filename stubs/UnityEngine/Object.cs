@@ -82,7 +82,7 @@ namespace UnityEngine
 		internal int readyFrame;
 	}
 
-	public enum PrimitiveType { Sphere, Capsule, Cylinder, Cube, Plane, Quad }
+	public enum PrimitiveType { Cube }
 
 	public sealed class GameObject : Object
 	{
@@ -91,7 +91,6 @@ namespace UnityEngine
 
 		public string tag = "Untagged";
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name)
 		{
 			this.name = name;

@@ -4,7 +4,7 @@ using System;
 
 namespace UnityEngine
 {
-	public enum ForceMode { Force = 0, Acceleration = 5, Impulse = 1, VelocityChange = 2 }
+	public enum ForceMode { Force = 0, Acceleration = 5 }
 
 	public class Rigidbody : Component
 	{
@@ -17,13 +17,7 @@ namespace UnityEngine
 
 		static Vector3 Change(Vector3 force, ForceMode mode, float mass)
 		{
-			switch (mode)
-			{
-				case ForceMode.Acceleration: return force * 0.02f;
-				case ForceMode.Impulse: return force / mass;
-				case ForceMode.VelocityChange: return force;
-				default: return force * 0.02f / mass;
-			}
+			return mode == ForceMode.Acceleration ? force * 0.02f : force * 0.02f / mass;
 		}
 
 		public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
