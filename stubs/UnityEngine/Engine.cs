@@ -90,10 +90,7 @@ namespace UnityEngine
 			Call(all, "FixedUpdate");
 			Call(all, "Update");
 			foreach (Coroutine c in coroutines.ToArray())
-			{
-				if (!Live(c.owner)) coroutines.Remove(c);
-				else if (frame >= c.readyFrame && time + Slack >= c.resumeAt) Resume(c);
-			}
+				if (frame >= c.readyFrame && time + Slack >= c.resumeAt) Resume(c);
 			Call(all, "LateUpdate");
 			GUI.BeginPass();
 			Call(all, "OnGUI");
@@ -109,9 +106,9 @@ namespace UnityEngine
 				if (Live(b) && b.started) Invoke(b, method, null);
 		}
 
-		static bool Live(Component c)
+		static bool Live(MonoBehaviour b)
 		{
-			return !c.destroyed && !c.owner.destroyed && !c.owner.prefab && c.awake && ((Behaviour)c).enabled;
+			return !b.destroyed && !b.owner.destroyed && !b.owner.prefab && b.awake && b.enabled;
 		}
 
 		static void EndFrame()
