@@ -222,12 +222,17 @@ namespace Play
 			Engine.Send(b, "OnCollisionEnter", CollisionWith(a));
 		}
 
+		// A public field or property of that name.
+		static MemberInfo Member(object target, string name)
+		{
+			return (MemberInfo)target.GetType().GetField(name, Members) ?? target.GetType().GetProperty(name, Members);
+		}
+
 		void Set(object target, string member, string text)
 		{
-			FieldInfo f = target.GetType().GetField(member, Members);
-			PropertyInfo p = f == null ? target.GetType().GetProperty(member, Members) : null;
-			if (f != null) f.SetValue(target, Read(f.FieldType, text));
-			else if (p != null && p.CanWrite) p.SetValue(target, Read(p.PropertyType, text));
+			MemberInfo m = Member(target, member);
+			if (m is FieldInfo f) f.SetValue(target, Read(f.FieldType, text));
+			else if (m is PropertyInfo p && p.CanWrite) p.SetValue(target, Read(p.PropertyType, text));
 			else throw new FormatException(target.GetType().Name + " has no member '" + member + "' to set");
 		}
 
@@ -275,12 +280,10 @@ namespace Play
 			if (value == null) throw new FormatException("'" + name + "' has no " + parts[0]);
 			for (int i = 1; i < parts.Length; i++)
 			{
-				IDictionary d = value as IDictionary;
-				FieldInfo f = value.GetType().GetField(parts[i], Members);
-				PropertyInfo p = f == null ? value.GetType().GetProperty(parts[i], Members) : null;
-				if (d != null && d.Contains(parts[i])) value = d[parts[i]];
-				else if (f != null) value = f.GetValue(value);
-				else if (p != null) value = p.GetValue(value);
+				MemberInfo m = Member(value, parts[i]);
+				if (value is IDictionary d && d.Contains(parts[i])) value = d[parts[i]];
+				else if (m is FieldInfo f) value = f.GetValue(value);
+				else if (m is PropertyInfo p) value = p.GetValue(value);
 				else throw new FormatException(value.GetType().Name + " has no member '" + parts[i] + "'");
 				if (value == null) break;
 			}

@@ -12,7 +12,7 @@ namespace UnityEngine
 {
 	public static class Engine
 	{
-		const double Frame = 0.02;
+		internal const double Frame = 0.02;
 		const double Slack = 1e-5;
 
 		static List<GameObject> objects = new List<GameObject>();
@@ -277,7 +277,7 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float time { get { return (float)Engine.time; } }
-		public static float deltaTime { get { return (float)(0.02 * Engine.timeScale); } }
+		public static float deltaTime { get { return (float)(Engine.Frame * Engine.timeScale); } }
 		public static float timeScale { get { return Engine.timeScale; } set { Engine.timeScale = value; } }
 	}
 
