@@ -47,6 +47,7 @@ namespace Play
 				}
 			}
 			Engine.EndBuild();
+			if (!Engine.Quitted) Engine.End();
 		}
 
 		static List<string> Words(string line)

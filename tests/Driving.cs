@@ -25,6 +25,17 @@ add LightR Renderer
 add Car CarScript FRwheel=FR FLwheel=FL WheelsFL=MeshFL WheelsFR=MeshFR WheelsBL=MeshBL WheelsBR=MeshBR leftBrakeLight=LightL rightBrakeLight=LightR gearSpeed=20,50,80,120,200
 ";
 
+	// A body on two wheels, the left more compressed: Antiroll turns it by -66.67 a frame.
+	public const string LeaningCar = @"
+object Car
+add Car Rigidbody
+object WL position=-1,0.4,0
+add WL WheelCollider radius=0.3 suspensionDistance=0.3
+object WR position=1,0.5,0
+add WR WheelCollider radius=0.3 suspensionDistance=0.3
+add Car Antiroll WheelL=WL WheelR=WR
+";
+
 	[Fact]
 	public void J15_AtStandstillTheCarSteersPullsFullyAndLightsItsBrakes()
 	{
@@ -56,14 +67,7 @@ show LightR Renderer.enabled");
 	[Fact]
 	public void J15_AntirollLiftsTheCompressedSideAndTheWheelsFollowTheirKeys()
 	{
-		string output = Run(@"
-object Car
-add Car Rigidbody
-object WL position=-1,0.4,0
-add WL WheelCollider radius=0.3 suspensionDistance=0.3
-object WR position=1,0.5,0
-add WR WheelCollider radius=0.3 suspensionDistance=0.3
-add Car Antiroll WheelL=WL WheelR=WR
+		string output = Run(LeaningCar + @"
 object Wheel
 add Wheel Steer_Wheel
 object Body rotation=0,90,0
@@ -99,10 +103,15 @@ show Wheel2 Transform.eulerAngles");
 object Target position=4,1,2 rotation=0,90,0
 object Camera
 add Camera DraroTra_DGH1_Camera_Controller target=Target distance=6 height=3 rotationDamping=50
+object Behind
+object Camera2 rotation=0,180,0
+add Camera2 DraroTra_DGH1_Camera_Controller target=Behind rotationDamping=3
 frames 1
 show Camera Transform.position
-show Camera Transform.forward");
-		Assert.Equal("Camera Transform.position = (-2.00, 4.00, 2.00)\nCamera Transform.forward = (0.89, -0.45, 0.00)\n", output);
+show Camera Transform.forward
+show Camera2 Transform.eulerAngles");
+		Assert.Equal("Camera Transform.position = (-2.00, 4.00, 2.00)\nCamera Transform.forward = (0.89, -0.45, 0.00)\n" +
+			"Camera2 Transform.eulerAngles = (26.57, 190.80, 0.00)\n", output);
 	}
 
 	[Fact]

@@ -63,7 +63,7 @@ show Keys Transform.position");
 	[Fact]
 	public void J12_PauseStopsTimedMotionUntilPOrContinueAndPracticeMoreLeaves()
 	{
-		string output = Run(@"
+		string output = Run(Driving.LeaningCar + @"
 object Spinner
 add Spinner Rotation
 object Pause
@@ -73,6 +73,7 @@ press p
 frames 10
 release p
 show Spinner Transform.eulerAngles
+show Car Rigidbody.angularVelocity
 press p
 frames 51
 release p
@@ -87,7 +88,7 @@ press p
 frames 1
 click ""Practice More""
 frames 1");
-		Assert.Equal("Spinner Transform.eulerAngles = (0.00, 61.20, 0.00)\nSpinner Transform.eulerAngles = (0.00, 121.20, 0.00)\n" +
+		Assert.Equal("Spinner Transform.eulerAngles = (0.00, 61.20, 0.00)\nCar Rigidbody.angularVelocity = (0.00, 0.00, -3400.00)\nSpinner Transform.eulerAngles = (0.00, 121.20, 0.00)\n" +
 			"Spinner Transform.eulerAngles = (0.00, 182.40, 0.00)\n3.04 load main_menu\n", output);
 	}
 

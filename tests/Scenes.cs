@@ -11,6 +11,9 @@ using Xunit;
 
 public static class Scenes
 {
+	// What the last play left in PlayerPrefs.txt.
+	public static string Saved;
+
 	// Plays a scene text as `play` does, with these saved prefs ("key kind value" lines) and none else.
 	public static string Run(string scene, params string[] saved)
 	{
@@ -18,7 +21,11 @@ public static class Scenes
 		File.WriteAllLines(PlayerPrefs.path, saved.Select(s => s.Replace(' ', '\t')));
 		StringWriter output = new StringWriter();
 		try { ScenePlayer.Run(scene, output); }
-		finally { File.Delete(PlayerPrefs.path); }
+		finally
+		{
+			Saved = File.Exists(PlayerPrefs.path) ? File.ReadAllText(PlayerPrefs.path) : "";
+			File.Delete(PlayerPrefs.path);
+		}
 		return output.ToString();
 	}
 

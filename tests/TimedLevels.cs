@@ -18,7 +18,9 @@ frames 51
 show Countdown GUIText.text
 frames 110
 show Countdown GUIText.text
-frames 239
+frames 40
+show Clock GUIText.text
+frames 199
 show Clock GUIText.text
 enter Finish Player
 frames 76
@@ -26,7 +28,7 @@ prefs");
 		Assert.Contains("0.00 play beep\n1.00 play beep\nCountdown GUIText.text =  2\n2.00 play beep\n3.00 play beep\n", output);
 		Assert.Equal(4, output.Split("play beep").Length - 1);
 		Assert.Contains("Countdown GUIText.text = \n", output);
-		Assert.Contains("Clock GUIText.text = 4.78\n", output);
+		Assert.Contains("Clock GUIText.text = 0.8\nClock GUIText.text = 4.78\n", output);
 		Assert.Contains("8.00 play fanfare\n8.00 label Your Time = 4.78\n9.50 load level_1_select\n", output);
 		Assert.EndsWith("l1btime = 4.78\nl1lasttime = 4.78\n", output);
 	}
@@ -38,8 +40,10 @@ prefs");
 		Assert.Contains("load level_1_select\nl1btime = 4.78\nl1lasttime = 4.78", Run(run, "l1btime float 4.78"));
 		Assert.Contains("load level_1_select\nl1btime = 4\nl1lasttime = 4.78", Run(run, "l1btime float 4"));
 		Assert.Contains("load new_rec1\nl1btime = 4.78\nl1lasttime = 4.78", Run(run, "l1btime float 5"));
-		string twice = Level("Timer_Start_l1") + "frames 400\nenter Finish Player\nenter Finish Player\nframes 76\nprefs";
+		Assert.StartsWith("l1btime\tfloat\t4.78\n", Saved);
+		string twice = Level("Timer_Start_l1") + "frames 400\nenter Finish Player\nenter Finish Player\nframes 76\nprefs\nobject Q\nadd Q esc_quit\npress escape\nframes 1";
 		Assert.Contains("load new_rec1\nl1btime = 4.78", Run(twice, "l1btime float 5"));
+		Assert.StartsWith("l1btime\tfloat\t4.78\n", Saved);
 	}
 
 	[Fact]

@@ -87,12 +87,15 @@ namespace UnityEngine
 					b.started = true;
 					Invoke(b, "Start", null);
 				}
-			Call(all, "FixedUpdate");
+			if (timeScale != 0) Call(all, "FixedUpdate");
 			Call(all, "Update");
 			foreach (Coroutine c in coroutines.ToArray())
 				if (frame >= c.readyFrame && time + Slack >= c.resumeAt) Resume(c);
 			Call(all, "LateUpdate");
+			// Two GUI passes, as the engine's layout and repaint; only the first gets the click and typing.
 			GUI.BeginPass();
+			Call(all, "OnGUI");
+			GUI.EndPass();
 			Call(all, "OnGUI");
 			GUI.EndPass();
 			EndFrame();
@@ -262,8 +265,12 @@ namespace UnityEngine
 
 		internal static void RequestLoad(string name) { levelToLoad = name; }
 
+		// host: the application ends, and the engine writes the saved values.
+		public static void End() { PlayerPrefs.Flush(); }
+
 		internal static void Quit()
 		{
+			End();
 			Report("quit");
 			Quitted = true;
 		}
@@ -365,6 +372,7 @@ namespace UnityEngine
 		internal static void EndPass()
 		{
 			click = null;
+			typed = "";
 			shown = showing;
 			showing = new HashSet<string>();
 		}
@@ -426,6 +434,7 @@ namespace UnityEngine
 		// host: every key, sorted, and a fresh read at the next use.
 		public static IEnumerable<KeyValuePair<string, object>> All { get { return Values; } }
 		internal static void Forget() { values = null; }
+		internal static void Flush() { if (values != null) Save(); }
 
 		static T Get<T>(string key, T none)
 		{

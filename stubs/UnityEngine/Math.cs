@@ -240,8 +240,8 @@ namespace UnityEngine
 		public static float LerpAngle(float a, float b, float t)
 		{
 			float delta = (b - a) % 360;
+			if (delta < 0) delta += 360;
 			if (delta > 180) delta -= 360;
-			if (delta < -180) delta += 360;
 			return a + delta * Clamp01(t);
 		}
 	}
