@@ -8,7 +8,9 @@ public class Addforce_op_dir1 : MonoBehaviour
 
     public virtual void OnCollisionEnter(Collision target)
     {
-        // Pushes against the other body's own velocity. Acceleration mode ignores its mass.
+        // Pushes against the other body's own velocity, if it has a body. Acceleration mode ignores
+        // its mass.
+        if (target.rigidbody == null) return;
         Vector3 direction = -target.rigidbody.velocity.normalized * explosionStrength;
         target.rigidbody.AddForce(direction, ForceMode.Acceleration);
     }

@@ -46,7 +46,7 @@ public class Bomb_Timer1 : MonoBehaviour
     }
     public virtual IEnumerator CheckBombTime()
     {
-        if (bombTime <= 0)
+        if (bombTime <= 0 && !finished)
         {
             finished = true;
             audio.clip = explosionSound;
@@ -57,7 +57,7 @@ public class Bomb_Timer1 : MonoBehaviour
 
             Application.LoadLevel("bogey_bogey_easy");
         }
-        else
+        else if (bombTime > 0)
         {
             // Positive time clears finished, so a checkpoint bonus resumes the countdown.
             finished = false;
@@ -96,9 +96,7 @@ public class Bomb_Timer1 : MonoBehaviour
         }
         else
         {
-            bombTimeGUI.text = bombTime.ToString();
-            // Keeps three decimals, e.g. 42.12345 becomes 42.123.
-            bombTime = Mathf.Round(bombTime * 1000) / 1000;
+            bombTimeGUI.text = (Mathf.Round(bombTime * 1000) / 1000).ToString();
         }
     }
 }

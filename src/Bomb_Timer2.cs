@@ -46,7 +46,7 @@ public class Bomb_Timer2 : MonoBehaviour
     }
     public virtual IEnumerator CheckBombTime()
     {
-        if (bombTime <= 0)
+        if (bombTime <= 0 && !finished)
         {
             finished = true;
             audio.clip = explosionSound;
@@ -57,7 +57,7 @@ public class Bomb_Timer2 : MonoBehaviour
 
             Application.LoadLevel("bogey_bogey_medium");
         }
-        else
+        else if (bombTime > 0)
         {
             // Any positive time clears finished, so a checkpoint bonus restarts the count.
             finished = false;
@@ -96,9 +96,7 @@ public class Bomb_Timer2 : MonoBehaviour
         }
         else
         {
-            bombTimeGUI.text = bombTime.ToString();
-            // The stored value is rounded too, to three decimals.
-            bombTime = Mathf.Round(bombTime * 1000) / 1000;
+            bombTimeGUI.text = (Mathf.Round(bombTime * 1000) / 1000).ToString();
         }
     }
 }

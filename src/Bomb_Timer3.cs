@@ -46,7 +46,7 @@ public class Bomb_Timer3 : MonoBehaviour
     }
     public virtual IEnumerator CheckBombTime()
     {
-        if (bombTime <= 0)
+        if (bombTime <= 0 && !finished)
         {
             finished = true;
             audio.clip = explosionSound;
@@ -57,7 +57,7 @@ public class Bomb_Timer3 : MonoBehaviour
 
             Application.LoadLevel("bogey_bogey_hard");
         }
-        else
+        else if (bombTime > 0)
         {
             // Cleared whenever time is above zero, including after a bonus, so counting resumes.
             finished = false;
@@ -96,9 +96,7 @@ public class Bomb_Timer3 : MonoBehaviour
         }
         else
         {
-            bombTimeGUI.text = bombTime.ToString();
-            // Rounded to three decimals in place, e.g. 9.87654 becomes 9.877.
-            bombTime = Mathf.Round(bombTime * 1000) / 1000;
+            bombTimeGUI.text = (Mathf.Round(bombTime * 1000) / 1000).ToString();
         }
     }
 }

@@ -633,9 +633,9 @@ public class max_ammo_DD : UnityEngine.MonoBehaviour
 		curAmmo = 0;
 		}
 		
-		if(curAmmo > 20) 
+		if(curAmmo > maxAmmo) 
 		{
-		curAmmo = 20;
+		curAmmo = maxAmmo;
 		}
 		
 		// fire names an Input Manager button. GetButtonDown is true only on the press frame, so
@@ -839,7 +839,7 @@ public class teamintro : UnityEngine.MonoBehaviour
 {
 	public UnityEngine.AudioClip bombdrop;
 	
-	public void Update()
+	public void Start()
 	{
 		StartCoroutine(playBoom());
 	}

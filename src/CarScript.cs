@@ -134,8 +134,8 @@ public class CarScript : MonoBehaviour
             FRwheel.brakeTorque = 0;
         }
 
-        // With defaults, torque cuts above 200 or below -480.
-        if (CurrentSpeed >= maxSpeed || CurrentSpeed <= maxBackSpeed * -12)
+        // With defaults, torque cuts at 200 forward or 40 backward.
+        if (CurrentSpeed >= maxSpeed || CurrentSpeed <= -maxBackSpeed)
         {
             FLwheel.motorTorque = 0;
             FRwheel.motorTorque = 0;

@@ -41,8 +41,8 @@ public class DraroTra_DGH1_Max_Ammo : MonoBehaviour
 		if (curAmmo < 0)
 			curAmmo = 0;
 
-		if (curAmmo > 20)
-			curAmmo = 20;
+		if (curAmmo > maxAmmo)
+			curAmmo = maxAmmo;
 
 		if (Input.GetButtonDown(fire))
 			curAmmo += -1;

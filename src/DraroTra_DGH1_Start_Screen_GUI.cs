@@ -15,9 +15,8 @@ public class DraroTra_DGH1_Start_Screen_GUI : MonoBehaviour
 	public virtual void OnGUI()
 	{
 		float x = Screen.width * 0.5f - areaWidth * 0.5f;
-		// y equals Screen.height minus half of areaHeight. For example, a height of 600 with an
-		// area of 200 gives y of 500, so only the area's top half is on screen.
-		float y = Screen.height - areaHeight * 0.5f;
+		// The area is centred, e.g. a height of 600 with an area of 200 gives y of 200.
+		float y = Screen.height * 0.5f - areaHeight * 0.5f;
 		GUILayout.BeginArea(new Rect(x, y, areaWidth, areaHeight));
 		// Each button sets the shared menu clip, plays it, then changes scene or quits.
 		if (GUILayout.Button("Rules"))

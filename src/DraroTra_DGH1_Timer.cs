@@ -62,6 +62,8 @@ public class DraroTra_DGH1_Timer : MonoBehaviour
 	public virtual IEnumerator OnTriggerEnter()
 	{
 		finished = true;
+		// The result is kept to milliseconds, e.g. 12.34567 becomes 12.346.
+		time = Mathf.Round(time * 1000) / 1000;
 		audio.clip = finishsound;
 		audio.Play();
 		besttime = time;
@@ -76,10 +78,7 @@ public class DraroTra_DGH1_Timer : MonoBehaviour
 			GUI.Label(new Rect(Screen.width / 2 - 50, 200, 200, 50), "Your Time = " + time);
 		else
 		{
-			GuiTime.text = (time).ToString();
-			// While running, time is rounded to milliseconds each GUI pass, so 12.34567 becomes
-			// 12.346.
-			time = Mathf.Round(time * 1000) / 1000;
+			GuiTime.text = (Mathf.Round(time * 1000) / 1000).ToString();
 		}
 	}
 
@@ -100,6 +99,7 @@ public class DraroTra_DGH1_Timer : MonoBehaviour
 		else
 		{
 			PlayerPrefs.SetFloat("l1btime", time);
+			PlayerPrefs.Save();
 			Application.LoadLevel("new_rec");
 		}
 	}

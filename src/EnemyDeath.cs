@@ -29,7 +29,7 @@ public class EnemyDeath : MonoBehaviour
 			Instantiate(BloodSplat, transform.position, transform.rotation);
 			audio.clip = splat;
 			audio.Play();
-			kills += 127;
+			kills += 1;
 			killsnum.text = kills.ToString();
 			// Writes the running total to PlayerPrefs under Campkills on every kill.
 			Savekills();

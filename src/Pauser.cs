@@ -32,6 +32,7 @@ public class Pauser : MonoBehaviour
 		{
 			if (GUI.Button(new Rect(400, 190, 100, 25), "Practice More"))
 			{
+				Time.timeScale = 1f;
 				Application.LoadLevel("main_menu");
 			}
 

@@ -15,6 +15,7 @@ public class Physics_Controller : MonoBehaviour
 	private bool grounded;
 	private Transform platform;
 	private Transform lastPlatform;
+	private Vector3 lastPlatformPosition;
 	private float turn;
 	public float turnSpeed;
 
@@ -87,7 +88,7 @@ public class Physics_Controller : MonoBehaviour
 		}
 		else
 		{
-			moveDir.y = moveDir.y - gravity;
+			moveDir.y = moveDir.y - gravity * dTime;
 		}
 
 		if (!(moveDir.y > -terminalVelocity))
@@ -97,15 +98,18 @@ public class Physics_Controller : MonoBehaviour
 
 		if (platform != null)
 		{
-			if (lastPlatform != null)
+			// On the same platform as last frame, the player is carried as far as it has moved since.
+			if (lastPlatform == platform)
 			{
-				var platformDelta = lastPlatform.position - platform.position;
+				var platformDelta = lastPlatformPosition - platform.position;
 				transform.position = transform.position - platformDelta;
 				Debug.Log(platformDelta);
 			}
 
-			lastPlatform = platform;
+			lastPlatformPosition = platform.position;
 		}
+
+		lastPlatform = platform;
 
 		// Cleared before Move. OnControllerColliderHit sets it again during Move when the player
 		// stands on a rigidbody.

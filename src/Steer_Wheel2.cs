@@ -7,10 +7,10 @@ public Transform steeringWheel; // The visual steering wheel
 public Transform car; // The rigidbody's transform
 
 public void Update () {
-	// Copies the raw quaternion y component, not an angle in degrees.
-	float v = car.transform.rotation.y;
-	Quaternion q = steeringWheel.transform.rotation;
+	// The wheel's roll follows the car's yaw, in degrees.
+	float v = car.transform.eulerAngles.y;
+	Vector3 q = steeringWheel.transform.eulerAngles;
 	q.z = v;
-	steeringWheel.transform.rotation = q;
+	steeringWheel.transform.eulerAngles = q;
 }
 }

@@ -21,6 +21,8 @@ public void OnTriggerEnter () {
 
 // Any trigger contact stops Update from adding time.
 finished = true;
+// The result is kept to milliseconds, e.g. 12.34567 becomes 12.346.
+time = Mathf.Round(time*1000)/1000;
 audio.clip = finishsound;
 audio.Play();
 }	
@@ -32,9 +34,7 @@ public void OnGUI(){
 		    GUI.Label(new Rect(Screen.width/2-50,100,200,50), "Your Time = "+time);
 		    GUI.Label(new Rect(Screen.width/2-50,120,200,40), "Best Time = 60.252");
 		} else {
-		   GuiTime.text = time.ToString();
-		   // Rounds to three decimals each frame while running, e.g. 12.34567 becomes 12.346.
-		   time = Mathf.Round(time*1000)/1000;
+		   GuiTime.text = (Mathf.Round(time*1000)/1000).ToString();
 		}  
     }
 }

@@ -24,6 +24,8 @@ public void Update () {
 public IEnumerator OnTriggerEnter () {
 
 	finished = true;
+	// The result is kept to milliseconds, e.g. 12.34567 becomes 12.346.
+	time = Mathf.Round(time*1000)/1000;
 	yield return new WaitForSeconds (5);
 	audio.clip = finishsound;
 	audio.Play();
@@ -37,13 +39,12 @@ public void OnGUI(){
 		    GUI.Label(new Rect(Screen.width/2-50,100,200,50), "Your Time = "+time);
 		    GUI.Label(new Rect(Screen.width/2-50,120,200,40), "Best Time = 41.233");
 		} else {
-		   GuiTime.text = time.ToString();
-		   time = Mathf.Round(time*1000)/1000;
+		   GuiTime.text = (Mathf.Round(time*1000)/1000).ToString();
 		}  
     }
     public void CheckResults(){
-	// Distinction needs 65 seconds or less and the second condition; anything else loads merit6.
-	if (time<=65 && typeof(score).Equals(15)){
+	// Distinction needs 65 seconds or less and a final score of 15; anything else loads merit6.
+	if (time<=65 && score.finalScore == 15){
 	    Application.LoadLevel("distinction6");
 	} else {
 	    Application.LoadLevel("merit6");

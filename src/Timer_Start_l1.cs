@@ -61,6 +61,8 @@ public class Timer_Start_l1 : MonoBehaviour {
 
 	public IEnumerator OnTriggerEnter() {
 		finished = true;	// trigger in game is reached, so set finished to true
+		// The result is kept to milliseconds, e.g. 12.34567 becomes 12.346.
+		time= Mathf.Round(time*1000)/1000;
 		audio.clip = finishsound;
 		audio.Play();
 		// This copy seeds the stored best time on the first run of the level.
@@ -82,9 +84,7 @@ public class Timer_Start_l1 : MonoBehaviour {
 			GUI.Label(new Rect (Screen.width / 2 - 50,200,200,50),"Your Time = " + time);	
 		else
 		{
-			GuiTime.text =""+ time;	
-			// Rounds to milliseconds on each GUI pass, e.g. 12.34567 becomes 12.346.
-			time= Mathf.Round(time*1000)/1000;
+			GuiTime.text =""+ Mathf.Round(time*1000)/1000;	
 		}
 	}
 	public void CheckResults()	//check the results
@@ -99,8 +99,7 @@ public class Timer_Start_l1 : MonoBehaviour {
 		if (time < PlayerPrefs.GetFloat ("l1btime"))
 		{
 			PlayerPrefs.SetFloat("l1btime",time);
-			// Save is called only in the other branch; this one relies on PlayerPrefs saving
-			// later.
+			PlayerPrefs.Save ();
 			Application.LoadLevel ("new_rec1");
 		}
 		else

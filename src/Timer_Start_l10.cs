@@ -52,6 +52,8 @@ public class Timer_Start_l10 : MonoBehaviour {
 	
 	public IEnumerator OnTriggerEnter() {
 	finished = true;	// trigger in game is reached, so set finished to true
+	// The result is kept to milliseconds, e.g. 12.34567 becomes 12.346.
+	time= Mathf.Round(time*1000)/1000;
 	// This copy seeds the stored best time on the first run of the level.
 	besttime = time;
 
@@ -77,9 +79,7 @@ public class Timer_Start_l10 : MonoBehaviour {
 		else
 		{
 			
-			GuiTime.text =""+ time;	
-			// Rounds to milliseconds on each GUI pass, e.g. 12.34567 becomes 12.346.
-			time= Mathf.Round(time*1000)/1000;
+			GuiTime.text =""+ Mathf.Round(time*1000)/1000;	
 		}
 	}
 	
@@ -97,8 +97,7 @@ public class Timer_Start_l10 : MonoBehaviour {
 		{
 			PlayerPrefs.SetFloat("l10btime" , time);
 			
-			// Save is called only in the other branch; this one relies on PlayerPrefs saving
-			// later.
+			PlayerPrefs.Save ();
 			Application.LoadLevel ("new_rec_medium");
 		}
 		else

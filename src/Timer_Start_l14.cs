@@ -63,6 +63,8 @@ public class Timer_Start_l14 : MonoBehaviour
     public virtual System.Collections.IEnumerator OnTriggerEnter()
     {
         finished = true;
+        // The result is kept to milliseconds, e.g. 12.34567 becomes 12.346.
+        time = Mathf.Round(time*1000)/1000;
         audio.clip = finishsound;
         audio.Play();
         besttime = time;
@@ -75,10 +77,7 @@ public class Timer_Start_l14 : MonoBehaviour
         bool showResult = true;
         if (finished == showResult && thr21go.text == string.Empty) GUI.Label(new Rect(Screen.width/2 - 50, 200, 200, 50), "Your Time = " + time); else
         {
-            GuiTime.text = time.ToString();
-            // This rounds the running time to milliseconds on every GUI pass; for example,
-            // 12.34567 becomes 12.346.
-            time = Mathf.Round(time*1000)/1000;
+            GuiTime.text = (Mathf.Round(time*1000)/1000).ToString();
         }
     }
 
@@ -94,6 +93,7 @@ public class Timer_Start_l14 : MonoBehaviour
         if (!(time >= PlayerPrefs.GetFloat("l14btime")))
         {
             PlayerPrefs.SetFloat("l14btime", time);
+            PlayerPrefs.Save();
             Application.LoadLevel("new_rec14");
         } else
         {

@@ -16,9 +16,11 @@ public class Timer_Start_l15 : MonoBehaviour
     public static int clicks = 0;
     public GUIText Text;
     public static bool starttime;
+    private Color startColor;
 
     public virtual void OnMouseEnter()
     {
+        startColor = renderer.material.color;
         renderer.material.color = Color.red;
         audio.clip = menuselect1;
         audio.Play();
@@ -26,7 +28,7 @@ public class Timer_Start_l15 : MonoBehaviour
 
     public virtual void OnMouseExit()
     {
-        renderer.material.color = Color.red;
+        renderer.material.color = startColor;
     }
 
     public virtual void Start()
@@ -62,11 +64,15 @@ public class Timer_Start_l15 : MonoBehaviour
     }
 
     /// <summary>
-    /// The two-second wait leaves the "Your Time" label on screen before the scene changes.
+    /// The two-second wait leaves the "Your Time" label on screen before the scene changes. A click
+    /// while the countdown shows does nothing.
     /// </summary>
     public virtual System.Collections.IEnumerator OnMouseDown()
     {
+        if (Text.text != string.Empty) yield break;
         finished = true;
+        // The result is kept to milliseconds, e.g. 12.34567 becomes 12.346.
+        time = Mathf.Round(time*1000)/1000;
         besttime = time;
         yield return new WaitForSeconds((float) 2);
         CheckResults();
@@ -84,10 +90,7 @@ public class Timer_Start_l15 : MonoBehaviour
         bool showResult = true;
         if (finished == showResult && Text.text == string.Empty) GUI.Label(new Rect(Screen.width/2 - 50, 100, 200, 50), "Your Time = " + time); else
         {
-            GuiTime.text = time.ToString();
-            // This rounds the running time to milliseconds on every GUI pass; for example,
-            // 12.34567 becomes 12.346.
-            time = Mathf.Round(time*1000)/1000;
+            GuiTime.text = (Mathf.Round(time*1000)/1000).ToString();
         }
     }
 
@@ -102,6 +105,7 @@ public class Timer_Start_l15 : MonoBehaviour
         if (!(time >= PlayerPrefs.GetFloat("l15btime")))
         {
             PlayerPrefs.SetFloat("l15btime", time);
+            PlayerPrefs.Save();
             Application.LoadLevel("new_rec_hard");
         } else
         {

@@ -61,6 +61,8 @@ public class Timer_Start_l6 : MonoBehaviour
     public virtual IEnumerator  OnTriggerEnter ()
     {
         finished = true;
+        // The result is kept to milliseconds, e.g. 12.34567 becomes 12.346.
+        time = Mathf.Round(time * 1000) / 1000;
         audio.clip = finishsound;
         audio.Play();
 
@@ -79,9 +81,7 @@ public class Timer_Start_l6 : MonoBehaviour
         }
         else
         {
-            GuiTime.text = time.ToString();
-            // Rounds to milliseconds after the value is shown, e.g. 12.34567 becomes 12.346.
-            time = Mathf.Round(time * 1000) / 1000;
+            GuiTime.text = (Mathf.Round(time * 1000) / 1000).ToString();
         }
     }
 
@@ -105,6 +105,7 @@ public class Timer_Start_l6 : MonoBehaviour
         else
         {
             PlayerPrefs.SetFloat("l6btime", time);
+            PlayerPrefs.Save();
             Application.LoadLevel("new_rec6");
             
         }         

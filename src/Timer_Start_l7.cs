@@ -60,6 +60,8 @@ public class Timer_Start_l7 : MonoBehaviour
     public virtual IEnumerator  OnTriggerEnter ()
     {
         finished = true;
+        // The result is kept to milliseconds, e.g. 12.34567 becomes 12.346.
+        time = Mathf.Round(time * 1000) / 1000;
         audio.clip = finishsound;
         audio.Play();
 
@@ -78,9 +80,7 @@ public class Timer_Start_l7 : MonoBehaviour
         }
         else
         {
-            GuiTime.text = time.ToString();
-            // Rounding happens after display, so 12.34567 shows once and is then stored as 12.346.
-            time = Mathf.Round(time * 1000) / 1000;
+            GuiTime.text = (Mathf.Round(time * 1000) / 1000).ToString();
         }
     }
 
@@ -106,6 +106,7 @@ public class Timer_Start_l7 : MonoBehaviour
         else
         {
             PlayerPrefs.SetFloat("l7btime", time);
+            PlayerPrefs.Save();
             Application.LoadLevel("new_rec7");
             
         } 

@@ -59,6 +59,8 @@ public class Timer_Start_l8 : MonoBehaviour
     public virtual IEnumerator  OnTriggerEnter ()
     {
         finished = true;
+        // The result is kept to milliseconds, e.g. 12.34567 becomes 12.346.
+        time = Mathf.Round(time * 1000) / 1000;
         audio.clip = finishsound;
         audio.Play();
 
@@ -77,10 +79,7 @@ public class Timer_Start_l8 : MonoBehaviour
         }
         else
         {
-            GuiTime.text = time.ToString();
-            // Each OnGUI call rounds to three decimals, e.g. 12.34567 to 12.346, after it is
-            // shown.
-            time = Mathf.Round(time * 1000) / 1000;
+            GuiTime.text = (Mathf.Round(time * 1000) / 1000).ToString();
         }
     }
 
@@ -106,6 +105,7 @@ public class Timer_Start_l8 : MonoBehaviour
         else
         {
             PlayerPrefs.SetFloat("l8btime", time);
+            PlayerPrefs.Save();
             Application.LoadLevel("new_rec8");
             
         } 

@@ -60,6 +60,8 @@ public class Timer_Start_l9 : MonoBehaviour
     public virtual IEnumerator  OnTriggerEnter ()
     {
         finished = true;
+        // The result is kept to milliseconds, e.g. 12.34567 becomes 12.346.
+        time = Mathf.Round(time * 1000) / 1000;
         audio.clip = finishsound;
         audio.Play();
 
@@ -78,9 +80,7 @@ public class Timer_Start_l9 : MonoBehaviour
         }
         else
         {
-            GuiTime.text = time.ToString();
-            // Rounds to milliseconds after display, e.g. 12.34567 becomes 12.346.
-            time = Mathf.Round(time * 1000) / 1000;
+            GuiTime.text = (Mathf.Round(time * 1000) / 1000).ToString();
         }
     }
 
@@ -105,6 +105,7 @@ public class Timer_Start_l9 : MonoBehaviour
         else
         {
             PlayerPrefs.SetFloat("l9btime", time);
+            PlayerPrefs.Save();
             Application.LoadLevel("new_rec9");
             
         }

@@ -23,6 +23,8 @@ public class Timerl6 : MonoBehaviour
     public virtual IEnumerator  OnTriggerEnter ()
     {
         finished = true;
+        // The result is kept to milliseconds, e.g. 12.34567 becomes 12.346.
+        time = Mathf.Round(time * 1000) / 1000;
         // The message stays up 5 s before the sound plays and endgame loads.
         yield return new WaitForSeconds(5);
         audio.clip = finishsound;
@@ -41,8 +43,7 @@ public class Timerl6 : MonoBehaviour
         }
         else
         {
-            GuiTime.text = time.ToString();
-            time = Mathf.Round(time * 1000) / 1000;
+            GuiTime.text = (Mathf.Round(time * 1000) / 1000).ToString();
         }
     }
 

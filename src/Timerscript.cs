@@ -25,6 +25,8 @@ public class Timerscript : MonoBehaviour
 	{
 		// Set before the wait so the clock freezes and results show during the five seconds.
 		finished = true;
+		// The result is kept to milliseconds, e.g. 12.34567 becomes 12.346.
+		time = Mathf.Round (time*1000)/1000;
 		yield return new WaitForSeconds(5);
 		audio.clip = finishsound;
 		audio.Play();
@@ -42,9 +44,7 @@ public class Timerscript : MonoBehaviour
 		}
 		else
 		{
-			GuiTime.text = time.ToString ();
-			// Rounds to three decimals each frame, so 12.34567 becomes 12.346.
-			time = Mathf.Round (time*1000)/1000;
+			GuiTime.text = (Mathf.Round (time*1000)/1000).ToString ();
 		}
 	}
 	public void CheckResults()

@@ -7,6 +7,7 @@ public class bogey_end_hard : MonoBehaviour
 {
 	public AudioClip fart;
 	public int bogeyhits;
+	private Color startColor;
 
 	public bogey_end_hard()
 	{
@@ -19,12 +20,13 @@ public class bogey_end_hard : MonoBehaviour
 
 	public virtual void OnMouseEnter()
 	{
+		startColor = renderer.material.color;
 		renderer.material.color = Color.red;
 	}
 
 	public virtual void OnMouseExit()
 	{
-		renderer.material.color = Color.red;
+		renderer.material.color = startColor;
 	}
 
 	public virtual void OnMouseDown()

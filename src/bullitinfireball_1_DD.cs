@@ -18,10 +18,10 @@ public class bullitinfireball_1_DD : MonoBehaviour
 	public virtual void Update()
 	{
 		if (networkView.isMine)
-			LateUpdate();
+			Shoot();
 	}
 
-	public virtual void LateUpdate()
+	public virtual void Shoot()
 	{
 		bool y = true;
 		if (help == y && Input.GetButtonDown(fire))

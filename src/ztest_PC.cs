@@ -24,29 +24,27 @@ public class ztest_PC : MonoBehaviour
 
     public void Update()
     {
-        // Input is read only while JumpActive, which starts false and is set only by Main, so Main
-        // must be called for movement to begin.
+        // Input is read only while JumpActive, which Main sets when the last move ended on the
+        // ground.
         if(this.JumpActive)
         {
             this.MoveDirection = new Vector3(Input.GetAxis("Horizontal"), (float) 0, Input.GetAxis("Vertical"));
             this.MoveDirection = this.transform.TransformDirection(this.MoveDirection);
             this.MoveDirection *= this.MoveSpeed;
         }
+        this.Main();
     }
 
     public void Main()
     {
-        if(this.JumpActive)
-        {
-            // Space sets vertical speed, then gravity subtracts at once, e.g. 55 - 45 * 0.02 =
-            // 54.1.
-            if(Input.GetKey(KeyCode.Space))
-                this.MoveDirection.y = this.JumpSpeed;
-            this.MoveDirection.y -= this.Gravity * Time.deltaTime;
-            CharacterController component = (CharacterController) this.GetComponent(typeof(CharacterController));
-            CollisionFlags collisionFlags = component.Move(this.MoveDirection * Time.deltaTime);
-            // Grounded only when the move hit something below, allowing the next jump.
-            this.JumpActive = (collisionFlags & CollisionFlags.Below) != 0;
-        }
+        // Space jumps from the ground; gravity and the move apply every frame. A jump sets the
+        // vertical speed, then gravity subtracts at once, e.g. 55 - 45 * 0.02 = 54.1.
+        if(this.JumpActive && Input.GetKey(KeyCode.Space))
+            this.MoveDirection.y = this.JumpSpeed;
+        this.MoveDirection.y -= this.Gravity * Time.deltaTime;
+        CharacterController component = (CharacterController) this.GetComponent(typeof(CharacterController));
+        CollisionFlags collisionFlags = component.Move(this.MoveDirection * Time.deltaTime);
+        // Grounded only when the move hit something below, allowing the next jump.
+        this.JumpActive = (collisionFlags & CollisionFlags.Below) != 0;
     }
 }

@@ -36,11 +36,12 @@ frames 26");
 	}
 
 	[Fact]
-	public void J7_AtZeroTheBombExplodesAndTheLevelReloadsTwoSecondsLater()
+	public void J7_AtZeroEachBombExplodesOnceAndItsLevelReloadsTwoSecondsLater()
 	{
-		string output = Run(Bomb + "frames 5261");
-		Assert.StartsWith("103.20 play blast\n103.20 instantiate Boom(Clone)\n103.20 label You ran out of time!\n", output);
-		Assert.EndsWith("105.20 load bogey_bogey_easy\n", output);
+		string[] scenes = { "easy", "medium", "hard" };
+		for (int level = 1; level <= 3; level++)
+			Assert.Equal("103.22 play blast\n103.22 instantiate Boom(Clone)\n103.22 label You ran out of time!\n105.22 load bogey_bogey_" + scenes[level - 1] + "\n",
+				Run(Bomb.Replace("Bomb_Timer1", "Bomb_Timer" + level) + "frames 5262"));
 	}
 
 	[Fact]

@@ -29,7 +29,7 @@ show Player DraroTra_DGH1_Player_Control.walkSpeed");
 	}
 
 	[Fact]
-	public void J17_ThePhysicsControllerMovesTurnsJumpsCapsTheFallAndPushes()
+	public void J17_ThePhysicsControllerMovesTurnsJumpsCapsTheFallPushesAndRidesPlatforms()
 	{
 		string output = Run(@"
 object Player
@@ -51,13 +51,33 @@ axis Jump 0
 show Player Transform.position
 frames 10
 show Player Transform.position
-object Faller position=0,100,3
+object Faller position=0,1000,3
 add Faller Physics_Controller
-frames 6
+frames 200
+show Faller Transform.position
+frames 1
 show Faller Transform.position");
 		Assert.Equal("Player Transform.position = (2.60, 0.00, 0.00)\nBox Rigidbody.velocity = (3.25, 0.00, 0.00)\n" +
 			"Player Transform.eulerAngles = (0.00, 180.00, 0.00)\nPlayer Transform.position = (-23.40, 0.40, 0.00)\n" +
-			"Player Transform.position = (-23.40, 0.00, 0.00)\nFaller Transform.position = (0.00, 95.20, 0.00)\n", output);
+			"Player Transform.position = (-23.40, 3.96, 0.00)\nFaller Transform.position = (0.00, 850.57, 0.00)\nFaller Transform.position = (0.00, 849.37, 0.00)\n", output);
+		output = Run(@"
+object Plat
+add Plat Rigidbody
+add Plat moving_platform1 direction=1,0,0
+object Rider
+add Rider Physics_Controller
+frames 1
+hit Rider Plat
+frames 1
+show Plat Transform.position
+hit Rider Plat
+frames 1
+hit Rider Plat
+frames 1
+show Plat Transform.position
+show Rider Transform.position");
+		Assert.EndsWith("Plat Transform.position = (0.38, 0.00, 0.00)\nRider Transform.position = (0.25, 0.00, 0.00)\n", output);
+		Assert.StartsWith("Plat Transform.position = (0.13, 0.00, 0.00)\n", output);
 	}
 
 	[Fact]
@@ -81,7 +101,7 @@ add Z Rigidbody
 add Z zjumper
 object T
 add T CharacterController
-add T ztest_PC JumpActive=true
+add T ztest_PC
 release Jump
 press up
 press right
@@ -89,9 +109,9 @@ axis Vertical 1
 frames 10
 show Z Rigidbody.velocity
 show Z Rigidbody.angularVelocity
-show T ztest_PC.MoveDirection");
+show T Transform.position");
 		Assert.Equal("Jumper Rigidbody.velocity = (0.00, 0.00, 0.00)\nJumper Transform.position = (0.00, 0.00, 5.00)\n" +
 			"Jumper Rigidbody.velocity = (0.00, 5.00, 0.00)\nZ Rigidbody.velocity = (0.00, 0.00, 2.80)\n" +
-			"Z Rigidbody.angularVelocity = (0.00, 0.18, 0.00)\nT ztest_PC.MoveDirection = (0.00, 0.00, 50.00)\n", output);
+			"Z Rigidbody.angularVelocity = (0.00, 0.18, 0.00)\nT Transform.position = (0.00, 0.00, 9.00)\n", output);
 	}
 }

@@ -62,6 +62,8 @@ show LightR Renderer.enabled");
 		Assert.Equal("FL WheelCollider.motorTorque = 100000\nFL WheelCollider.brakeTorque = 25000\nCar AudioSource.pitch = 1.6333333\n" +
 			"FL WheelCollider.motorTorque = -100000\nFL WheelCollider.brakeTorque = 500000\n", output);
 		Assert.Equal("FL WheelCollider.motorTorque = 0\nFL WheelCollider.brakeTorque = 25000\n", Run(Car(1500) + "axis Vertical 1\nframes 1\n" + wheel));
+		// -300 rpm is 45 km/h backwards, past maxBackSpeed 40.
+		Assert.EndsWith("FL WheelCollider.motorTorque = 0\nFL WheelCollider.brakeTorque = 0\n", Run(Car(-300) + "axis Vertical -1\nframes 2\n" + wheel));
 	}
 
 	[Fact]
@@ -81,6 +83,7 @@ add Car Brake_lights leftBrakeLight=LightL rightBrakeLight=LightR
 press s
 press space
 frames 1
+show Wheel2 Transform.eulerAngles
 show Car Rigidbody.velocity
 show Car Rigidbody.angularVelocity
 show LightR Renderer.enabled
@@ -91,7 +94,7 @@ show Wheel Transform.eulerAngles
 frames 50
 show Wheel Transform.eulerAngles
 show Wheel2 Transform.eulerAngles");
-		Assert.Equal("Car Rigidbody.velocity = (0.00, 0.00, 0.00)\nCar Rigidbody.angularVelocity = (0.00, 0.00, -66.67)\n" +
+		Assert.Equal("Wheel2 Transform.eulerAngles = (0.00, 0.00, 90.00)\nCar Rigidbody.velocity = (0.00, 0.00, 0.00)\nCar Rigidbody.angularVelocity = (0.00, 0.00, -66.67)\n" +
 			"LightR Renderer.enabled = True\nLightR Renderer.enabled = False\nWheel Transform.eulerAngles = (0.00, 0.00, 55.00)\n" +
 			"Wheel Transform.eulerAngles = (0.00, 0.00, 90.00)\nWheel2 Transform.eulerAngles = (0.00, 0.00, 90.00)\n", output);
 	}

@@ -87,9 +87,13 @@ release p
 press p
 frames 1
 click ""Practice More""
-frames 1");
+frames 1
+object Spinner
+add Spinner Rotation
+frames 50
+show Spinner Transform.eulerAngles");
 		Assert.Equal("Spinner Transform.eulerAngles = (0.00, 61.20, 0.00)\nCar Rigidbody.angularVelocity = (0.00, 0.00, -3400.00)\nSpinner Transform.eulerAngles = (0.00, 121.20, 0.00)\n" +
-			"Spinner Transform.eulerAngles = (0.00, 182.40, 0.00)\n3.04 load main_menu\n", output);
+			"Spinner Transform.eulerAngles = (0.00, 182.40, 0.00)\n3.04 load main_menu\nSpinner Transform.eulerAngles = (0.00, 60.00, 0.00)\n", output);
 	}
 
 	[Fact]
@@ -121,7 +125,7 @@ show Text Renderer.material.color
 mouse exit Text
 show Text Renderer.material.color
 enter Pad Player
-frames 101");
+frames 150");
 		Assert.Equal("0.00 play select\nText Renderer.material.color = RGBA(0.000, 1.000, 0.000, 1.000)\n" +
 			"Text Renderer.material.color = RGBA(0.000, 0.000, 1.000, 1.000)\n0.00 play fart\n0.00 play drop\n2.00 play boom\n", output);
 	}

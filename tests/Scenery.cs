@@ -154,6 +154,8 @@ exit Shade Rock
 show Wall Renderer.enabled
 hit Bumper Ball
 show Ball Rigidbody.velocity
+object Ground
+hit Bumper Ground
 enter Mine Rock
 frames 1");
 		Assert.Equal("0.00 play whoosh\nRock Transform.position = (0.00, 0.00, 0.00)\nPlayer Transform.position = (4.00, 5.00, 6.00)\n" +

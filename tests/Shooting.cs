@@ -28,9 +28,23 @@ show Bullet(Clone) Rigidbody.velocity
 hit Bullet(Clone) Wall
 frames 1
 show AmmoText GUIText.text");
-		Assert.Equal("AmmoText GUIText.text = Ammo 20 / 100\n0.04 play shot\n0.04 instantiate Bullet(Clone)\n" +
+		Assert.Equal("AmmoText GUIText.text = Ammo 100 / 100\n0.04 play shot\n0.04 instantiate Bullet(Clone)\n" +
 			"Bullet(Clone) Transform.position = (1.00, 2.00, 3.00)\nBullet(Clone) Rigidbody.velocity = (180.00, 0.00, 0.00)\n" +
-			"0.06 destroy Bullet(Clone)\nAmmoText GUIText.text = Ammo 19 / 100\n", output);
+			"0.06 destroy Bullet(Clone)\nAmmoText GUIText.text = Ammo 99 / 100\n", output);
+		output = Run(@"
+prefab Bullet
+add Bullet Rigidbody
+object AmmoText
+add AmmoText GUIText
+object Gun
+add Gun AudioSource
+add Gun NetworkView
+add Gun max_ammo_DD ammotext=AmmoText fire=Fire1 regenRate=10
+add Gun bullitinfireball_1_DD bullitPrefab=Bullet fireball=Gun fire=Fire1 shootsound=shot
+press Fire1
+frames 2
+show AmmoText GUIText.text");
+		Assert.Equal("0.00 play shot\n0.00 instantiate Bullet(Clone)\nAmmoText GUIText.text = Ammo 99 / 100\n", output);
 	}
 
 	[Fact]
@@ -122,7 +136,7 @@ frames 100");
 	}
 
 	[Fact]
-	public void J20_TheChaserTurnsToThePlayerAndDiesOnTouchScoring127()
+	public void J20_TheChaserTurnsToThePlayerAndDiesOnTouchCountingOneKill()
 	{
 		string output = Run(@"
 prefab Splat
@@ -140,7 +154,7 @@ frames 6
 show Kills GUIText.text
 prefs");
 		Assert.Equal("Enemy Transform.position = (2.52, 0.00, 1.07)\n1.00 instantiate Splat(Clone)\n1.00 play splat\n1.10 destroy Enemy\n" +
-			"Kills GUIText.text = 127\nCampkills = 127\n", output);
+			"Kills GUIText.text = 1\nCampkills = 1\n", output);
 	}
 
 	[Fact]

@@ -65,7 +65,9 @@ object Button
 add Button Renderer
 add Button AudioSource
 add Button Timer_Start_l5 Text=Countdown GuiTime=Clock finishsound=beep menuselect1=select
-frames 300
+frames 50
+mouse down Button
+frames 250
 mouse enter Button
 show Button Renderer.material.color
 mouse down Button
@@ -124,7 +126,7 @@ prefs", "l1btime float 12.5", "l1lasttime float 1", "l1string string Ada", "l2la
 	}
 
 	[Fact]
-	public void J5_TheFinishTimerStopsAndShowsTheTimes()
+	public void J5_TheFinishTimersStopShowTheTimesAndAFastRunWithScore15EarnsDistinction()
 	{
 		string output = Run(@"
 object Player
@@ -139,6 +141,20 @@ frames 100
 show Clock GUIText.text");
 		Assert.Contains("2.00 play fanfare\n2.00 label Your Time = 2\n2.00 label Best Time = 60.252\n", output);
 		Assert.EndsWith("Clock GUIText.text = 2\n", output);
+		output = Run(@"
+object Player
+object Clock
+add Clock GUIText
+object Score
+add Score GUIText
+add Score score guiHitNo=Score finalScore=15
+object Finish
+add Finish AudioSource
+add Finish TimerDL6 finishsound=fanfare GuiTime=Clock
+frames 100
+enter Finish Player
+frames 251");
+		Assert.EndsWith("7.00 play fanfare\n7.00 load distinction6\n", output);
 	}
 
 	[Fact]
