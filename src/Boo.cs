@@ -235,8 +235,7 @@ public void OnCollisionEnter(UnityEngine.Collision hit)
 	}
 	public void Jump()
 	{
-		bool x = true;
-		if (grounded == x)
+		if (grounded)
 			{
 				// A single-frame force rather than an impulse. With mass 1 and a 0.02 s fixed
 				// step, 250 gives about 5 units/s upward.

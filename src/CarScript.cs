@@ -86,8 +86,6 @@ public class CarScript : MonoBehaviour
 
     public virtual void FixedUpdate()
     {
-        bool logic = true;
-
         // These use last step's steerAngle, CurrentSpeed and gear, which are updated below.
         SteelWheels();
         GearSound();
@@ -147,7 +145,7 @@ public class CarScript : MonoBehaviour
         }
 
         // Full braking overrides the drag set above.
-        if (Imbraking == logic)
+        if (Imbraking)
         {
             FLwheel.brakeTorque = MaxBrakeTorque;
             FRwheel.brakeTorque = MaxBrakeTorque;
@@ -186,10 +184,9 @@ public class CarScript : MonoBehaviour
         float loMinSpeed = 0;
         float hiMinSpeed = 0;
         float speedFactor = 0;
-        int gear = currentGear;
 
         // Gear 0 counts from zero speed.
-        if (0 == gear)
+        if (currentGear == 0)
         {
             loMinSpeed = 0;
             hiMinSpeed = gearSpeed[currentGear];

@@ -22,8 +22,7 @@ public class Dooropener : MonoBehaviour
 	//If variable equals true executes a series of commands
 	public void Update () 
 	{
-		var thisTrue = true;
-		if (doorOpen == thisTrue) 
+		if (doorOpen) 
 		{
 			//Moves gameobject
 			target.position = new Vector3(0.00001f, target.position.y, target.position.z);

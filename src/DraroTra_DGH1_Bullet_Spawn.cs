@@ -21,8 +21,7 @@ public class DraroTra_DGH1_Bullet_Spawn : MonoBehaviour
     
     public virtual void LateUpdate() 
     {
-    	bool canFire = true;
-        if (regen == canFire &&  Input.GetButtonDown(fire) )
+        if (regen &&  Input.GetButtonDown(fire) )
         {
             audio.clip = shootsound;
             audio.Play();

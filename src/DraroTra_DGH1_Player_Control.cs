@@ -24,10 +24,9 @@ public class DraroTra_DGH1_Player_Control : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool km = true;
 		// Steering is read only on the ground. While airborne, the last direction carries on and
 		// gravity keeps accumulating.
-		if (charController.isGrounded == km)
+		if (charController.isGrounded)
 		{
 			if (Input.GetAxis("Vertical") > 0.1f)
 			{

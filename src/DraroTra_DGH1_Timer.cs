@@ -20,10 +20,9 @@ public class DraroTra_DGH1_Timer : MonoBehaviour
 
 	public virtual void Start()
 	{
-		bool x = true;
 		time = 0;
 		starttime = true;
-		if (starttime == x)
+		if (starttime)
 			StartCoroutine("CountDown");
 	}
 
@@ -73,8 +72,7 @@ public class DraroTra_DGH1_Timer : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		bool x = true;
-		if (finished == x && thr21go.text == string.Empty)
+		if (finished && thr21go.text == string.Empty)
 			GUI.Label(new Rect(Screen.width / 2 - 50, 200, 200, 50), "Your Time = " + time);
 		else
 		{

@@ -27,9 +27,8 @@ public class Fake_Explosion_hard : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		var showWarning = true;
 		// The warning shows during that one-second wait, until the reload.
-		if (wrongBomb == showWarning)
+		if (wrongBomb)
 		{
 			GUI.Label(new Rect(Screen.width / 2 - 76, 120, 240, 50), "You can\'t disarm that bomb!");
 		}

@@ -8,7 +8,6 @@ public class Pauser : MonoBehaviour
 
 	public virtual void Update()
 	{
-		var pausedValue = true;
 		var pausePressed = Input.GetKeyDown("p");
 		if (pausePressed && paused == false)
 		{
@@ -17,7 +16,7 @@ public class Pauser : MonoBehaviour
 			// while deltaTime-based motion stops.
 			Time.timeScale = 0f;
 		}
-		else if (pausePressed && paused == pausedValue)
+		else if (pausePressed && paused)
 		{
 			paused = false;
 			Time.timeScale = 1f;

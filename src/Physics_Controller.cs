@@ -64,8 +64,7 @@ public class Physics_Controller : MonoBehaviour
 					turn = 0;
 				}
 
-				var targetRotation = Quaternion.Euler(0f, turn, 0f);
-				transform.rotation = targetRotation;
+				transform.rotation = Quaternion.Euler(0f, turn, 0f);
 			}
 		}
 		else

@@ -33,9 +33,7 @@ public IEnumerator OnTriggerEnter () {
 }	
 public void OnGUI(){
 	
-	bool displayResults = true;
-	
-		if(finished==displayResults){
+		if(finished){
 		    GUI.Label(new Rect(Screen.width/2-50,100,200,50), "Your Time = "+time);
 		    GUI.Label(new Rect(Screen.width/2-50,120,200,40), "Best Time = 41.233");
 		} else {

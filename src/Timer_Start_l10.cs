@@ -18,11 +18,10 @@ public class Timer_Start_l10 : MonoBehaviour {
 
 	public void Start( ){
 		
-		bool Turn_On = true;
 		time = 0;
 		
 		starttime = true;
-		if(starttime == Turn_On)
+		if(starttime)
 			StartCoroutine("CountDown" );		// countdown to a start
 	}
 	
@@ -71,10 +70,9 @@ public class Timer_Start_l10 : MonoBehaviour {
 	}
 	
 	public void OnGUI() {
-		bool toggle = true;
 
 		// checks if the trigger in game is reached and shows the deltatime in large letters in the middle of the screen
-		if( finished == toggle && Text.text == "" )		
+		if( finished && Text.text == "" )		
 			GUI.Label(new Rect (Screen.width / 2 - 50,100,200,50),"Your Time = " + time);	
 		else
 		{

@@ -18,11 +18,10 @@ public class Timer_Start_l12 : MonoBehaviour {
 	
 	public void Start( ){
 		
-		bool turnDEOn = true;
 		time = 0;
 		
 		starttime = true;
-		if(starttime == turnDEOn)
+		if(starttime)
 			StartCoroutine("CountDown" );	// countdown to a start
 	}
 	
@@ -77,10 +76,9 @@ public class Timer_Start_l12 : MonoBehaviour {
 		}
 	
 	public void OnGUI() {
-		bool toggle = true;
 		
 		// checks if the trigger in game is reached and shows the deltatime in large letters in the middle of the screen
-		if( finished == toggle && thr21go.text == "" )		
+		if( finished && thr21go.text == "" )		
 			GUI.Label(new Rect (Screen.width / 2 - 50,200,200,50),"Your Time = " + time);	
 		else
 		{

@@ -20,10 +20,9 @@ public class Timer_Start_l14 : MonoBehaviour
 
     public virtual void Start()
     {
-        bool startNow = true;
         time = 0;
         starttime = true;
-        if (starttime == startNow)
+        if (starttime)
             StartCoroutine("CountDown");
     }
 
@@ -74,8 +73,7 @@ public class Timer_Start_l14 : MonoBehaviour
 
     public virtual void OnGUI()
     {
-        bool showResult = true;
-        if (finished == showResult && thr21go.text == string.Empty) GUI.Label(new Rect(Screen.width/2 - 50, 200, 200, 50), "Your Time = " + time); else
+        if (finished && thr21go.text == string.Empty) GUI.Label(new Rect(Screen.width/2 - 50, 200, 200, 50), "Your Time = " + time); else
         {
             GuiTime.text = (Mathf.Round(time*1000)/1000).ToString();
         }

@@ -33,12 +33,11 @@ public class Timer_Start_l5 : MonoBehaviour
 
     public virtual void Start()
     {
-        bool startNow = true;
         time = 0;
         // Static fields outlive scene loads, so they are reset here each time the level starts.
         clicks = 0;
         starttime = true;
-        if (starttime == startNow)
+        if (starttime)
             StartCoroutine("CountDown");
     }
 
@@ -87,8 +86,7 @@ public class Timer_Start_l5 : MonoBehaviour
 
     public virtual void OnGUI()
     {
-        bool showResult = true;
-        if (finished == showResult && Text.text == string.Empty) GUI.Label(new Rect(Screen.width/2 - 50, 100, 200, 50), "Your Time = " + time); else
+        if (finished && Text.text == string.Empty) GUI.Label(new Rect(Screen.width/2 - 50, 100, 200, 50), "Your Time = " + time); else
         {
             GuiTime.text = (Mathf.Round(time*1000)/1000).ToString();
         }

@@ -22,10 +22,9 @@ public class Timer_Start_l7 : MonoBehaviour
 
     public virtual void  Start ()
     {
-        bool shouldStart = true;
         time = 0;
         starttime = true;
-        if (starttime == shouldStart) StartCoroutine("CountDown");
+        if (starttime) StartCoroutine("CountDown");
     }
 
     public virtual IEnumerator CountDown ()
@@ -73,8 +72,7 @@ public class Timer_Start_l7 : MonoBehaviour
 
     public virtual void  OnGUI ()
     {
-        bool isFinished = true;
-        if (finished == isFinished && thr21go.text == string.Empty)
+        if (finished && thr21go.text == string.Empty)
         {
             GUI.Label(new Rect(Screen.width / 2 - 50, 200, 200, 50), "Your Time = " + time);
         }

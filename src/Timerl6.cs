@@ -34,8 +34,7 @@ public class Timerl6 : MonoBehaviour
 
     public virtual void  OnGUI ()
     {
-        bool isFinished = true;
-        if (finished == isFinished)
+        if (finished)
         {
             GUI.Label(new Rect(Screen.width / 2 - 65, 100, 200, 40), "You made it! " + time);
             GUI.Label(new Rect(Screen.width / 2 - 51, 120, 200, 40), "Now Entering");

@@ -35,8 +35,7 @@ public class Timerscript : MonoBehaviour
 	
 	public void OnGUI ()
 	{
-		var Finished = true;
-		if (finished == Finished)
+		if (finished)
 		{
 			GUI.Label(new Rect((Screen.width/2 - 50) , 100, 200, 50), "Your Time = " + time);
 			GUI.Label(new Rect((Screen.width/2 - 52) , 120, 200, 40), "Best Time = 90.803");

@@ -23,8 +23,7 @@ public class bullitinfireball_1_DD : MonoBehaviour
 
 	public virtual void Shoot()
 	{
-		bool y = true;
-		if (help == y && Input.GetButtonDown(fire))
+		if (help && Input.GetButtonDown(fire))
 		{
 			audio.clip = shootsound;
 			audio.Play();

@@ -11,9 +11,8 @@ public class c : MonoBehaviour
 
 	public virtual void Start()
 	{
-		bool flag = true;
 		this.starttime = true;
-		if (this.starttime == flag)
+		if (this.starttime)
 		{
 			// Started by name, so renaming CountDown breaks this without a compile error.
 			base.StartCoroutine("CountDown");
