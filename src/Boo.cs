@@ -27,21 +27,21 @@ public class high_scores_ls1 : UnityEngine.MonoBehaviour
 	/// </summary>
 	public void Awake()
 	{
-		bl1btime.text = (("Best Time: " + UnityEngine.PlayerPrefs.GetFloat("l1btime")));
-		bl2btime.text = (("Best Time: " + UnityEngine.PlayerPrefs.GetFloat("l2btime")));
-		bl3btime.text = (("Best Time: " + UnityEngine.PlayerPrefs.GetFloat("l3btime")));
-		bl4btime.text = (("Best Time: " + UnityEngine.PlayerPrefs.GetFloat("l4btime")));
+		bl1btime.text = "Best Time: " + UnityEngine.PlayerPrefs.GetFloat("l1btime");
+		bl2btime.text = "Best Time: " + UnityEngine.PlayerPrefs.GetFloat("l2btime");
+		bl3btime.text = "Best Time: " + UnityEngine.PlayerPrefs.GetFloat("l3btime");
+		bl4btime.text = "Best Time: " + UnityEngine.PlayerPrefs.GetFloat("l4btime");
 		
-		lastl1time.text = (("Last Time: " + UnityEngine.PlayerPrefs.GetFloat("l1lasttime")));
-		lastl2time.text = (("Last Time: " + UnityEngine.PlayerPrefs.GetFloat("l2lasttime")));
-		lastl3time.text = (("Last Time: " + UnityEngine.PlayerPrefs.GetFloat("l3lasttime")));
-		lastl4time.text = (("Last Time: " + UnityEngine.PlayerPrefs.GetFloat("l4lasttime")));
+		lastl1time.text = "Last Time: " + UnityEngine.PlayerPrefs.GetFloat("l1lasttime");
+		lastl2time.text = "Last Time: " + UnityEngine.PlayerPrefs.GetFloat("l2lasttime");
+		lastl3time.text = "Last Time: " + UnityEngine.PlayerPrefs.GetFloat("l3lasttime");
+		lastl4time.text = "Last Time: " + UnityEngine.PlayerPrefs.GetFloat("l4lasttime");
 		
-		bestnamel1.text = (("By: " + UnityEngine.PlayerPrefs.GetString("l1string")));
-		bestnamel2.text = (("By: " + UnityEngine.PlayerPrefs.GetString("l2string")));
-		bestnamel3.text = (("By: " + UnityEngine.PlayerPrefs.GetString("l3string")));
-		bestnamel4.text = (("By: " + UnityEngine.PlayerPrefs.GetString("l4string")));
-		points.text = (("Points: " + UnityEngine.PlayerPrefs.GetInt("kills")));
+		bestnamel1.text = "By: " + UnityEngine.PlayerPrefs.GetString("l1string");
+		bestnamel2.text = "By: " + UnityEngine.PlayerPrefs.GetString("l2string");
+		bestnamel3.text = "By: " + UnityEngine.PlayerPrefs.GetString("l3string");
+		bestnamel4.text = "By: " + UnityEngine.PlayerPrefs.GetString("l4string");
+		points.text = "Points: " + UnityEngine.PlayerPrefs.GetInt("kills");
 		
 		
 	}
@@ -51,11 +51,11 @@ public class high_scores_ls1 : UnityEngine.MonoBehaviour
 		// A level unlocks once the previous level's last time is at least 1. GetFloat returns 0
 		// for a missing key, so a level never finished keeps the next one locked. This is checked
 		// every frame, so a time saved while this scene is open also unlocks.
-		if( !(UnityEngine.PlayerPrefs.GetFloat("l1lasttime") < 1) )
+		if( UnityEngine.PlayerPrefs.GetFloat("l1lasttime") >= 1 )
 			UnityEngine.Object.Destroy( level2blocker.gameObject );
-		if( !(UnityEngine.PlayerPrefs.GetFloat("l2lasttime") < 1) )
+		if( UnityEngine.PlayerPrefs.GetFloat("l2lasttime") >= 1 )
 			UnityEngine.Object.Destroy( level3blocker.gameObject );
-		if( !(UnityEngine.PlayerPrefs.GetFloat("l3lasttime") < 1) )
+		if( UnityEngine.PlayerPrefs.GetFloat("l3lasttime") >= 1 )
 			UnityEngine.Object.Destroy( level4blocker.gameObject );
 	}
 }
@@ -85,32 +85,32 @@ public class high_scores_ls2 : UnityEngine.MonoBehaviour
 	
 	public void Awake()
 	{
-		bl6btime.text = (("Best Time: " + UnityEngine.PlayerPrefs.GetFloat("l6btime")));
-		bl7btime.text = (("Best Time: " + UnityEngine.PlayerPrefs.GetFloat("l7btime")));
-		bl8btime.text = (("Best Time: " + UnityEngine.PlayerPrefs.GetFloat("l8btime")));
-		bl9btime.text = (("Best Time: " + UnityEngine.PlayerPrefs.GetFloat("l9btime")));
+		bl6btime.text = "Best Time: " + UnityEngine.PlayerPrefs.GetFloat("l6btime");
+		bl7btime.text = "Best Time: " + UnityEngine.PlayerPrefs.GetFloat("l7btime");
+		bl8btime.text = "Best Time: " + UnityEngine.PlayerPrefs.GetFloat("l8btime");
+		bl9btime.text = "Best Time: " + UnityEngine.PlayerPrefs.GetFloat("l9btime");
 		
-		lastl6time.text = (("Last Time: " + UnityEngine.PlayerPrefs.GetFloat("l6lasttime")));
-		lastl7time.text = (("Last Time: " + UnityEngine.PlayerPrefs.GetFloat("l7lasttime")));
-		lastl8time.text = (("Last Time: " + UnityEngine.PlayerPrefs.GetFloat("l8lasttime")));
-		lastl9time.text = (("Last Time: " + UnityEngine.PlayerPrefs.GetFloat("l9lasttime")));
+		lastl6time.text = "Last Time: " + UnityEngine.PlayerPrefs.GetFloat("l6lasttime");
+		lastl7time.text = "Last Time: " + UnityEngine.PlayerPrefs.GetFloat("l7lasttime");
+		lastl8time.text = "Last Time: " + UnityEngine.PlayerPrefs.GetFloat("l8lasttime");
+		lastl9time.text = "Last Time: " + UnityEngine.PlayerPrefs.GetFloat("l9lasttime");
 		
-		bestnamel6.text = (("By: " + UnityEngine.PlayerPrefs.GetString("l6string")));
-		bestnamel7.text = (("By: " + UnityEngine.PlayerPrefs.GetString("l7string")));
-		bestnamel8.text = (("By: " + UnityEngine.PlayerPrefs.GetString("l8string")));
-		bestnamel9.text = (("By: " + UnityEngine.PlayerPrefs.GetString("l9string")));
-		points.text = (("Points: " + UnityEngine.PlayerPrefs.GetInt("kills")));
+		bestnamel6.text = "By: " + UnityEngine.PlayerPrefs.GetString("l6string");
+		bestnamel7.text = "By: " + UnityEngine.PlayerPrefs.GetString("l7string");
+		bestnamel8.text = "By: " + UnityEngine.PlayerPrefs.GetString("l8string");
+		bestnamel9.text = "By: " + UnityEngine.PlayerPrefs.GetString("l9string");
+		points.text = "Points: " + UnityEngine.PlayerPrefs.GetInt("kills");
 		
 		
 	}
 	
 	public void Update()
 	{
-		if( !(UnityEngine.PlayerPrefs.GetFloat("l6lasttime") < 1) )
+		if( UnityEngine.PlayerPrefs.GetFloat("l6lasttime") >= 1 )
 			UnityEngine.Object.Destroy( level7blocker.gameObject );
-		if( !(UnityEngine.PlayerPrefs.GetFloat("l7lasttime") < 1) )
+		if( UnityEngine.PlayerPrefs.GetFloat("l7lasttime") >= 1 )
 			UnityEngine.Object.Destroy( level8blocker.gameObject );
-		if( !(UnityEngine.PlayerPrefs.GetFloat("l8lasttime") < 1) )
+		if( UnityEngine.PlayerPrefs.GetFloat("l8lasttime") >= 1 )
 			UnityEngine.Object.Destroy( level9blocker.gameObject );
 	}
 }
@@ -139,32 +139,32 @@ public class high_scores_ls3 : UnityEngine.MonoBehaviour
 	
 	public void Awake()
 	{
-		bl11btime.text = (("Best Time: " + UnityEngine.PlayerPrefs.GetFloat("l11btime")));
-		bl12btime.text = (("Best Time: " + UnityEngine.PlayerPrefs.GetFloat("l12btime")));
-		bl13btime.text = (("Best Time: " + UnityEngine.PlayerPrefs.GetFloat("l13btime")));
-		bl14btime.text = (("Best Time: " + UnityEngine.PlayerPrefs.GetFloat("l14btime")));
+		bl11btime.text = "Best Time: " + UnityEngine.PlayerPrefs.GetFloat("l11btime");
+		bl12btime.text = "Best Time: " + UnityEngine.PlayerPrefs.GetFloat("l12btime");
+		bl13btime.text = "Best Time: " + UnityEngine.PlayerPrefs.GetFloat("l13btime");
+		bl14btime.text = "Best Time: " + UnityEngine.PlayerPrefs.GetFloat("l14btime");
 		
-		lastl11time.text = (("Last Time: " + UnityEngine.PlayerPrefs.GetFloat("l11lasttime")));
-		lastl12time.text = (("Last Time: " + UnityEngine.PlayerPrefs.GetFloat("l12lasttime")));
-		lastl13time.text = (("Last Time: " + UnityEngine.PlayerPrefs.GetFloat("l13lasttime")));
-		lastl14time.text = (("Last Time: " + UnityEngine.PlayerPrefs.GetFloat("l14lasttime")));
+		lastl11time.text = "Last Time: " + UnityEngine.PlayerPrefs.GetFloat("l11lasttime");
+		lastl12time.text = "Last Time: " + UnityEngine.PlayerPrefs.GetFloat("l12lasttime");
+		lastl13time.text = "Last Time: " + UnityEngine.PlayerPrefs.GetFloat("l13lasttime");
+		lastl14time.text = "Last Time: " + UnityEngine.PlayerPrefs.GetFloat("l14lasttime");
 		
-		bestnamel11.text = (("By: " + UnityEngine.PlayerPrefs.GetString("l11string")));
-		bestnamel12.text = (("By: " + UnityEngine.PlayerPrefs.GetString("l12string")));
-		bestnamel13.text = (("By: " + UnityEngine.PlayerPrefs.GetString("l13string")));
-		bestnamel14.text = (("By: " + UnityEngine.PlayerPrefs.GetString("l14string")));
-		points.text = (("Points: " + UnityEngine.PlayerPrefs.GetInt("kills")));
+		bestnamel11.text = "By: " + UnityEngine.PlayerPrefs.GetString("l11string");
+		bestnamel12.text = "By: " + UnityEngine.PlayerPrefs.GetString("l12string");
+		bestnamel13.text = "By: " + UnityEngine.PlayerPrefs.GetString("l13string");
+		bestnamel14.text = "By: " + UnityEngine.PlayerPrefs.GetString("l14string");
+		points.text = "Points: " + UnityEngine.PlayerPrefs.GetInt("kills");
 		
 		
 	}
 	
 	public void Update()
 	{
-		if( !(UnityEngine.PlayerPrefs.GetFloat("l11lasttime") < 1) )
+		if( UnityEngine.PlayerPrefs.GetFloat("l11lasttime") >= 1 )
 			UnityEngine.Object.Destroy( level12blocker.gameObject );
-		if( !(UnityEngine.PlayerPrefs.GetFloat("l12lasttime") < 1) )
+		if( UnityEngine.PlayerPrefs.GetFloat("l12lasttime") >= 1 )
 			UnityEngine.Object.Destroy( level13blocker.gameObject );
-		if( !(UnityEngine.PlayerPrefs.GetFloat("l13lasttime") < 1) )
+		if( UnityEngine.PlayerPrefs.GetFloat("l13lasttime") >= 1 )
 			UnityEngine.Object.Destroy( level14blocker.gameObject );
 	}
 }
@@ -614,7 +614,7 @@ public class max_ammo_DD : UnityEngine.MonoBehaviour
 	
 	public void Update()
 	{
-		ammotext.text = ((("Ammo " + curAmmo) + " / ") + maxAmmo);
+		ammotext.text = "Ammo " + curAmmo + " / " + maxAmmo;
 		
 		// When empty, regeneration uses a 2 s wait. Otherwise it goes back to the inspector value
 		// saved in Start.

@@ -108,7 +108,7 @@ public class CarScript : MonoBehaviour
         CurrentSpeed = Mathf.Round(CurrentSpeed);
 
         // Full torque only at standstill or reversing while throttle is not pulled back.
-        if (CurrentSpeed <= +0 && Input.GetAxis("Vertical") >= 0)
+        if (CurrentSpeed <= 0 && Input.GetAxis("Vertical") >= 0)
             MaxmotorTorque = 500000;
         else
             MaxmotorTorque = 100000;
@@ -120,7 +120,7 @@ public class CarScript : MonoBehaviour
         else
             Imbraking = true;
 
-        if (!(CurrentSpeed <= +0))
+        if (CurrentSpeed > 0)
         {
             // Light drag while moving forward, released at zero or below.
             FLwheel.brakeTorque = 25000;
@@ -155,7 +155,7 @@ public class CarScript : MonoBehaviour
     public virtual void OnGUI()
     {
         // Also shown while standing still.
-        if (CurrentSpeed <= +0)
+        if (CurrentSpeed <= 0)
         {
             GUI.Label(new Rect(Screen.width / 2 - 50, 140, 200, 50), "R to restart!");
         }

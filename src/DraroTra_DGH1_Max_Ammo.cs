@@ -45,7 +45,7 @@ public class DraroTra_DGH1_Max_Ammo : MonoBehaviour
 			curAmmo = maxAmmo;
 
 		if (Input.GetButtonDown(fire))
-			curAmmo += -1;
+			curAmmo -= 1;
 	}
 
 	/// <summary>

@@ -39,7 +39,7 @@ public class DraroTra_DGH1_Target_Kill : MonoBehaviour
 		{
 			UnityEngine.Object.Instantiate(BloodSplat, transform.position, transform.rotation);
 			kills++;
-			killsnum.text = (kills).ToString();
+			killsnum.text = kills.ToString();
 			StartCoroutine(Destroy());
 		}
 	}

@@ -48,7 +48,7 @@ public class Physics_Controller : MonoBehaviour
 			{
 				// turn stays within 0 to 180 degrees. Left input turns toward 180 and right toward
 				// 0, at turnSpeed degrees per second.
-				turn += turnSpeed * (Time.deltaTime * 1);
+				turn += turnSpeed * Time.deltaTime;
 				if (turn > 180)
 				{
 					turn = 180;
@@ -58,7 +58,7 @@ public class Physics_Controller : MonoBehaviour
 			}
 			else if (horizontal > 0)
 			{
-				turn -= turnSpeed * (Time.deltaTime * 1);
+				turn -= turnSpeed * Time.deltaTime;
 				if (turn < 0)
 				{
 					turn = 0;
@@ -90,7 +90,7 @@ public class Physics_Controller : MonoBehaviour
 			moveDir.y = moveDir.y - gravity * dTime;
 		}
 
-		if (!(moveDir.y > -terminalVelocity))
+		if (moveDir.y <= -terminalVelocity)
 		{
 			moveDir.y = -terminalVelocity;
 		}
@@ -113,7 +113,7 @@ public class Physics_Controller : MonoBehaviour
 		// Cleared before Move. OnControllerColliderHit sets it again during Move when the player
 		// stands on a rigidbody.
 		platform = null;
-		cc.Move(this.moveDir * this.dTime * 1);
+		cc.Move(this.moveDir * this.dTime);
 		var position = transform.position;
 		// Pins the player to the z = 0 plane.
 		position.z = 0;

@@ -26,7 +26,7 @@ public class Spawner0 : MonoBehaviour
 		trackTime = trackTime - Time.deltaTime;
 		// With trackTime at 0, the first zombie appears on the first frame, then one every
 		// waitTime (0.1 s), each within ±randomDist on X and Z.
-		if (!(trackTime > 0))
+		if (trackTime <= 0)
 		{
 			var offsetX = UnityEngine.Random.Range(-randomDist, randomDist);
 			var offsetZ = UnityEngine.Random.Range(-randomDist, randomDist);

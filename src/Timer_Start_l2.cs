@@ -31,15 +31,15 @@ public class Timer_Start_l2 : MonoBehaviour
         audio.clip = thr21gosound;
         audio.Play();
         thr21go.text = " 3";
-        yield return new WaitForSeconds((float) 1);
+        yield return new WaitForSeconds(1);
         audio.clip = thr21gosound;
         audio.Play();
         thr21go.text = " 2";
-        yield return new WaitForSeconds((float) 1);
+        yield return new WaitForSeconds(1);
         audio.clip = thr21gosound;
         audio.Play();
         thr21go.text = " 1";
-        yield return new WaitForSeconds((float) 1);
+        yield return new WaitForSeconds(1);
         audio.clip = thr21gosound;
         audio.Play();
         thr21go.text = "Go!";
@@ -88,7 +88,7 @@ public class Timer_Start_l2 : MonoBehaviour
         if (PlayerPrefs.GetFloat("l2btime") == 0)
             PlayerPrefs.SetFloat("l2btime", besttime);
         // Only a strictly lower time counts as a record. An equal time goes to the menu.
-        if (!(time >= PlayerPrefs.GetFloat("l2btime")))
+        if (time < PlayerPrefs.GetFloat("l2btime"))
         {
             PlayerPrefs.SetFloat("l2btime", time);
             PlayerPrefs.Save();

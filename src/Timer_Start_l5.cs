@@ -46,15 +46,15 @@ public class Timer_Start_l5 : MonoBehaviour
         audio.clip = finishsound;
         audio.Play();
         Text.text = " 3";
-        yield return new WaitForSeconds((float) 1);
+        yield return new WaitForSeconds(1);
         audio.clip = finishsound;
         audio.Play();
         Text.text = " 2";
-        yield return new WaitForSeconds((float) 1);
+        yield return new WaitForSeconds(1);
         audio.clip = finishsound;
         audio.Play();
         Text.text = " 1";
-        yield return new WaitForSeconds((float) 1);
+        yield return new WaitForSeconds(1);
         audio.clip = finishsound;
         audio.Play();
         Text.text = "Go!";
@@ -73,7 +73,7 @@ public class Timer_Start_l5 : MonoBehaviour
         // The result is kept to milliseconds, e.g. 12.34567 becomes 12.346.
         time = Mathf.Round(time*1000)/1000;
         besttime = time;
-        yield return new WaitForSeconds((float) 2);
+        yield return new WaitForSeconds(2);
         CheckResults();
     }
 
@@ -100,7 +100,7 @@ public class Timer_Start_l5 : MonoBehaviour
             PlayerPrefs.SetFloat("l5btime", besttime);
         PlayerPrefs.SetFloat("l5lasttime", time);
         // Only a strictly lower time opens the record screen.
-        if (!(time >= PlayerPrefs.GetFloat("l5btime")))
+        if (time < PlayerPrefs.GetFloat("l5btime"))
         {
             PlayerPrefs.SetFloat("l5btime", time);
             PlayerPrefs.Save();

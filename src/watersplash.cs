@@ -12,6 +12,6 @@ public class watersplash : MonoBehaviour
 
     public void OnTriggerEnter()
     {
-        UnityEngine.Object.Instantiate((UnityEngine.Object) this.splashPrefab, this.transform.position, Quaternion.identity);
+        UnityEngine.Object.Instantiate(this.splashPrefab, this.transform.position, Quaternion.identity);
     }
 }

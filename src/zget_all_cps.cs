@@ -31,12 +31,12 @@ public class zget_all_cps : MonoBehaviour
     {
         if(!this.winState)
         {
-            GUI.Label(new Rect((float)(Screen.width / 2 - 50), (float) 230, (float) 200, (float) 50), "Diffuse ALL Rainbow Bombs!!");
+            GUI.Label(new Rect(Screen.width / 2 - 50, 230, 200, 50), "Diffuse ALL Rainbow Bombs!!");
         }
         else
         {
             // An empty label draws nothing visible in that spot.
-            GUI.Label(new Rect((float)(Screen.width / 2 - 50), (float) 230, (float) 200, (float) 50), string.Empty);
+            GUI.Label(new Rect(Screen.width / 2 - 50, 230, 200, 50), string.Empty);
         }
     }
 }

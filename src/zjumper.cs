@@ -26,16 +26,16 @@ public class zjumper : MonoBehaviour
         }
         if(Input.GetKey("down"))
         {
-            this.rigidbody.AddRelativeForce(new Vector3((float) 0, (float) 0, (float) -1) * (this.moveForce * Time.deltaTime));
+            this.rigidbody.AddRelativeForce(new Vector3(0, 0, -1) * (this.moveForce * Time.deltaTime));
         }
         if(Input.GetKey("left"))
         {
             // Left and right torque about the local Y axis; pressing both cancels out.
-            this.rigidbody.AddRelativeTorque((float) 0, (float) -1 * (this.turnForce * Time.deltaTime), (float) 0);
+            this.rigidbody.AddRelativeTorque(0, -(this.turnForce * Time.deltaTime), 0);
         }
         if(Input.GetKey("right"))
         {
-            this.rigidbody.AddRelativeTorque((float) 0, (float) 1 * (this.turnForce * Time.deltaTime), (float) 0);
+            this.rigidbody.AddRelativeTorque(0, this.turnForce * Time.deltaTime, 0);
         }
     }
 }

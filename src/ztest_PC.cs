@@ -28,7 +28,7 @@ public class ztest_PC : MonoBehaviour
         // ground.
         if(this.JumpActive)
         {
-            this.MoveDirection = new Vector3(Input.GetAxis("Horizontal"), (float) 0, Input.GetAxis("Vertical"));
+            this.MoveDirection = new Vector3(Input.GetAxis("Horizontal"), 0, Input.GetAxis("Vertical"));
             this.MoveDirection = this.transform.TransformDirection(this.MoveDirection);
             this.MoveDirection *= this.MoveSpeed;
         }
