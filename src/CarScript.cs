@@ -87,7 +87,7 @@ public class CarScript : MonoBehaviour
     public virtual void FixedUpdate()
     {
         // These use last step's steerAngle, CurrentSpeed and gear, which are updated below.
-        SteelWheels();
+        SteerWheels();
         GearSound();
         GearDrive();
 
@@ -161,7 +161,7 @@ public class CarScript : MonoBehaviour
         }
     }
 
-    public virtual void SteelWheels()
+    public virtual void SteerWheels()
     {
         // Wheel yaw is steer angle minus current roll.
         fixX = (FLwheel.steerAngle - WheelsFL.localEulerAngles.z);

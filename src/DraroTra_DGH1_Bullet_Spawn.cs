@@ -25,8 +25,7 @@ public class DraroTra_DGH1_Bullet_Spawn : MonoBehaviour
         {
             audio.clip = shootsound;
             audio.Play();
-            var     
-    		bullet = (Transform)Instantiate(
+            var bullet = (Transform)Instantiate(
     		bullitPrefab, GameObject.Find(fireball).transform.position, Quaternion.identity);
             // The prefab needs a Rigidbody; force goes along this object's forward, not the spawn
             // point's.

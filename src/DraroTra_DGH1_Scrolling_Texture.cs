@@ -15,11 +15,11 @@ public class DraroTra_DGH1_Scrolling_Texture : MonoBehaviour
 
 	public virtual void FixedUpdate()
 	{
-		float x = Time.time * scrollSpeed;
-		float y = Time.time * scrollSpeed2;
+		float offsetY = Time.time * scrollSpeed;
+		float offsetX = Time.time * scrollSpeed2;
 		// Both offsets grow with elapsed time. U uses scrollSpeed2, and V scrolls negative by
 		// scrollSpeed.
-		renderer.material.mainTextureOffset = new Vector2(y, -x);
+		renderer.material.mainTextureOffset = new Vector2(offsetX, -offsetY);
 	}
 
 	public virtual void Main()

@@ -8,9 +8,9 @@ public Transform car; // The rigidbody's transform
 
 public void Update () {
 	// The wheel's roll follows the car's yaw, in degrees.
-	float v = car.transform.eulerAngles.y;
-	Vector3 q = steeringWheel.transform.eulerAngles;
-	q.z = v;
-	steeringWheel.transform.eulerAngles = q;
+	float yaw = car.transform.eulerAngles.y;
+	Vector3 angles = steeringWheel.transform.eulerAngles;
+	angles.z = yaw;
+	steeringWheel.transform.eulerAngles = angles;
 }
 }

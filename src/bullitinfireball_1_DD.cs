@@ -29,8 +29,8 @@ public class bullitinfireball_1_DD : MonoBehaviour
 			audio.Play();
 			// Spawns at the object named by fireball, which must exist in the scene. The force
 			// pushes along this object's facing.
-			Transform x = (Transform)GameObject.Instantiate(bullitPrefab, GameObject.Find(fireball).transform.position, Quaternion.identity);
-			x.rigidbody.AddForce(transform.forward * 9000);
+			Transform bullet = (Transform)GameObject.Instantiate(bullitPrefab, GameObject.Find(fireball).transform.position, Quaternion.identity);
+			bullet.rigidbody.AddForce(transform.forward * 9000);
 		}
 	}
 
