@@ -12,17 +12,14 @@ public class DisableMeshrenderer : MonoBehaviour
 	public virtual void OnTriggerEnter(Collider other)
 	{
 		whatever.renderer.enabled = false;
-		return;
 	}
 
 	public virtual void OnTriggerExit(Collider other)
 	{
 		whatever.renderer.enabled = true;
-		return;
 	}
 
 	public virtual void Main()
 	{
-		return;
 	}
 }

@@ -13,13 +13,11 @@ public class EnemyDeath : MonoBehaviour
 
 	static EnemyDeath()
 	{
-		return;
 	}
 
 	public virtual void Awake()
 	{
 		kills = 0;
-		return;
 	}
 
 	public virtual void OnTriggerEnter(Collider other)
@@ -35,8 +33,6 @@ public class EnemyDeath : MonoBehaviour
 			Savekills();
 			StartCoroutine(Destroy());
 		}
-
-		return;
 	}
 
 	public virtual IEnumerator Destroy()
@@ -49,11 +45,9 @@ public class EnemyDeath : MonoBehaviour
 	public virtual void Savekills()
 	{
 		PlayerPrefs.SetInt("Campkills", kills);
-		return;
 	}
 
 	public virtual void Main()
 	{
-		return;
 	}
 }

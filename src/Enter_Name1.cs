@@ -9,7 +9,6 @@ public class Enter_Name1 : MonoBehaviour
 	public Enter_Name1()
 	{
 		enterName = string.Empty;
-		return;
 	}
 
 	public virtual void OnGUI()
@@ -17,7 +16,6 @@ public class Enter_Name1 : MonoBehaviour
 		// The returned text must be stored back on every call or typing is lost. Input stops at 20
 		// characters.
 		enterName = GUI.TextField(new Rect(Screen.width / 2 - 55, Screen.height / 2 + 150, 100, 20), enterName, 20);
-		return;
 	}
 
 	public virtual void OnMouseDown()
@@ -25,11 +23,9 @@ public class Enter_Name1 : MonoBehaviour
 		PlayerPrefs.SetString("l1string", enterName);
 		PlayerPrefs.Save();
 		Application.LoadLevel("level_1_select");
-		return;
 	}
 
 	public virtual void Main()
 	{
-		return;
 	}
 }

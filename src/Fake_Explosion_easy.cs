@@ -32,12 +32,9 @@ public class Fake_Explosion_easy : MonoBehaviour
 		{
 			GUI.Label(new Rect(Screen.width / 2 - 76, 120, 200, 50), "You can\'t disarm that bomb!");
 		}
-
-		return;
 	}
 
 	public virtual void Main()
 	{
-		return;
 	}
 }

@@ -12,11 +12,9 @@ public class InstantiateScript : MonoBehaviour
 		cube.transform.position = new Vector3(790f, 0f, 900f);
 		// Adds 100 to each axis, so the default unit cube becomes 101 units on a side.
 		cube.transform.localScale = cube.transform.localScale + new Vector3(100f, 100f, 100f);
-		return;
 	}
 
 	public virtual void Main()
 	{
-		return;
 	}
 }

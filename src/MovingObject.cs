@@ -15,7 +15,6 @@ public class MovingObject : MonoBehaviour
 		amplitude = 5f;
 		speed = 0.2f;
 		direction = Vector3.forward;
-		return;
 	}
 
 	public virtual IEnumerator Start()
@@ -33,6 +32,5 @@ public class MovingObject : MonoBehaviour
 
 	public virtual void Main()
 	{
-		return;
 	}
 }

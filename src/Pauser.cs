@@ -21,8 +21,6 @@ public class Pauser : MonoBehaviour
 			paused = false;
 			Time.timeScale = 1f;
 		}
-
-		return;
 	}
 
 	public virtual void OnGUI()
@@ -41,12 +39,9 @@ public class Pauser : MonoBehaviour
 				Time.timeScale = 1f;
 			}
 		}
-
-		return;
 	}
 
 	public virtual void Main()
 	{
-		return;
 	}
 }

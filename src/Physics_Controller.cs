@@ -28,13 +28,11 @@ public class Physics_Controller : MonoBehaviour
 		moveDir = new Vector3(0f, 0f, 0f);
 		grounded = true;
 		turnSpeed = 100f;
-		return;
 	}
 
 	public virtual void Start()
 	{
 		cc = GetComponent<CharacterController>();
-		return;
 	}
 
 	public virtual void Update()
@@ -126,8 +124,6 @@ public class Physics_Controller : MonoBehaviour
 		{
 			grounded = false;
 		}
-
-		return;
 	}
 
 	public virtual void OnControllerColliderHit(ControllerColliderHit hit)
@@ -150,12 +146,9 @@ public class Physics_Controller : MonoBehaviour
 			var pushDir = new Vector3(hit.moveDirection.x, 0f, hit.moveDirection.z);
 			body.velocity = pushDir * speed / 4;
 		}
-
-		return;
 	}
 
 	public virtual void Main()
 	{
-		return;
 	}
 }

@@ -11,11 +11,9 @@ public class Respawn : MonoBehaviour
 		// Any collider that enters is moved here, not only the player.
 		other.transform.position = RespawnPosition.position;
 		other.transform.rotation = RespawnPosition.rotation;
-		return;
 	}
 
 	public virtual void Main()
 	{
-		return;
 	}
 }

@@ -8,11 +8,9 @@ public class Rotation : MonoBehaviour
 	{
 		// Turns 60 degrees per second about Y, whatever the frame rate.
 		transform.Rotate(0f, 60 * Time.deltaTime, 0f);
-		return;
 	}
 
 	public virtual void Main()
 	{
-		return;
 	}
 }

@@ -8,11 +8,9 @@ public class Rotation_30 : MonoBehaviour
 	{
 		// Turns 30 degrees per second, one full turn every 12 seconds.
 		transform.Rotate(0f, 30 * Time.deltaTime, 0f);
-		return;
 	}
 
 	public virtual void Main()
 	{
-		return;
 	}
 }

@@ -11,7 +11,6 @@ public class Scrolling_texture : MonoBehaviour
 	{
 		scrollSpeed = 0.04f;
 		scrollSpeed2 = 0.04f;
-		return;
 	}
 
 	public virtual void FixedUpdate()
@@ -22,11 +21,9 @@ public class Scrolling_texture : MonoBehaviour
 		var offsetX = Time.time * scrollSpeed2;
 		var offset = new Vector2(offsetX, -offsetY);
 		renderer.material.mainTextureOffset = offset;
-		return;
 	}
 
 	public virtual void Main()
 	{
-		return;
 	}
 }

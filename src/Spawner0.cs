@@ -13,12 +13,10 @@ public class Spawner0 : MonoBehaviour
 	{
 		waitTime = 0.1f;
 		randomDist = 0.5f;
-		return;
 	}
 
 	public virtual void Start()
 	{
-		return;
 	}
 
 	public virtual void Update()
@@ -33,12 +31,9 @@ public class Spawner0 : MonoBehaviour
 			Instantiate(zombiePrefab, transform.position + new Vector3(offsetX, 0f, offsetZ), transform.rotation);
 			trackTime = waitTime;
 		}
-
-		return;
 	}
 
 	public virtual void Main()
 	{
-		return;
 	}
 }

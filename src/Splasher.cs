@@ -10,11 +10,9 @@ public class Splasher : MonoBehaviour
 	{
 		// Spawns a Splash here on every trigger entry, whatever entered.
 		Instantiate(Splash, transform.position, transform.rotation);
-		return;
 	}
 
 	public virtual void Main()
 	{
-		return;
 	}
 }

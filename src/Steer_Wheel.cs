@@ -12,7 +12,6 @@ public class Steer_Wheel : MonoBehaviour
 	{
 		speed = 55f;
 		qTo = Quaternion.identity;
-		return;
 	}
 
 	public virtual void Update()
@@ -32,11 +31,9 @@ public class Steer_Wheel : MonoBehaviour
 		}
 
 		transform.rotation = Quaternion.RotateTowards(transform.rotation, qTo, speed * Time.deltaTime);
-		return;
 	}
 
 	public virtual void Main()
 	{
-		return;
 	}
 }
