@@ -4,10 +4,6 @@ using UnityEngine;
 [Serializable]
 public class DraroTra_DGH1_Destroy_Target_oce : MonoBehaviour
 {
-	public DraroTra_DGH1_Destroy_Target_oce()
-	{
-	}
-
 	/// <summary>
 	/// Removes this object when anything tagged "ball" collides with it.
 	/// </summary>

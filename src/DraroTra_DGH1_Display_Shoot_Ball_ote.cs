@@ -9,7 +9,7 @@ public class DraroTra_DGH1_Display_Shoot_Ball_ote : MonoBehaviour
 	/// </summary>
 	public bool winState;
 
-	public DraroTra_DGH1_Display_Shoot_Ball_ote() : base()
+	public DraroTra_DGH1_Display_Shoot_Ball_ote()
 	{
 		winState = true;
 	}

@@ -8,10 +8,6 @@ public class DraroTra_DGH1_Display_Times : MonoBehaviour
 	public GUIText Lastl1Time;
 	public GUIText BestTimeName;
 
-	public DraroTra_DGH1_Display_Times()
-	{
-	}
-
 	public virtual void Awake()
 	{
 		// Keys that were never saved read back as 0, so a fresh save shows zero times.

@@ -10,7 +10,7 @@ public class DraroTra_DGH1_Display_Win_Rule_ote : MonoBehaviour
 	/// </summary>
 	public bool winState;
 
-	public DraroTra_DGH1_Display_Win_Rule_ote() : base()
+	public DraroTra_DGH1_Display_Win_Rule_ote()
 	{
 		winState = true;
 	}

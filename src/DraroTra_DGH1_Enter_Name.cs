@@ -6,7 +6,7 @@ public class DraroTra_DGH1_Enter_Name : MonoBehaviour
 {
 	public string enterName;
 
-	public DraroTra_DGH1_Enter_Name() : base()
+	public DraroTra_DGH1_Enter_Name()
 	{
 		enterName = string.Empty;
 	}

@@ -4,10 +4,6 @@ using UnityEngine;
 [Serializable]
 public class DraroTra_DGH1_Load_Start_Screen2_omd : MonoBehaviour
 {
-	public DraroTra_DGH1_Load_Start_Screen2_omd()
-	{
-	}
-
 	/// <summary>
 	/// Clicking this object's collider returns to the start menu scene.
 	/// </summary>

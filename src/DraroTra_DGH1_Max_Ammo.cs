@@ -12,7 +12,7 @@ public class DraroTra_DGH1_Max_Ammo : MonoBehaviour
 	public float regenRate;
 	public float startrate;
 
-	public DraroTra_DGH1_Max_Ammo() : base()
+	public DraroTra_DGH1_Max_Ammo()
 	{
 		curAmmo = 100;
 		maxAmmo = 100;

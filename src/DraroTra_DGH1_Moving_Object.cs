@@ -10,7 +10,7 @@ public class DraroTra_DGH1_Moving_Object : MonoBehaviour
 	public Vector3 direction;
 	public Vector3 p0;
 
-	public DraroTra_DGH1_Moving_Object() : base()
+	public DraroTra_DGH1_Moving_Object()
 	{
 		amplitude = 5f;
 		speed = 0.2f;

@@ -6,10 +6,6 @@ public class DraroTra_DGH1_Open_Door : MonoBehaviour
 {
 	public AnimationClip doorClip;
 
-	public DraroTra_DGH1_Open_Door()
-	{
-	}
-
 	public virtual void OnTriggerEnter(Collider player)
 	{
 		// Only the Player tag opens it. A scene object named "Door" with a "Door_Open" clip must

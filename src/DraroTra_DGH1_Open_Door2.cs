@@ -6,10 +6,6 @@ public class DraroTra_DGH1_Open_Door2 : MonoBehaviour
 {
 	public AnimationClip doorClip;
 
-	public DraroTra_DGH1_Open_Door2()
-	{
-	}
-
 	public virtual void OnTriggerEnter(Collider player)
 	{
 		// Only the Player tag opens it. A scene object named "Door2" with a "Door_Open2" clip must

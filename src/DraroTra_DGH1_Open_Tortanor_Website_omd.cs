@@ -4,10 +4,6 @@ using UnityEngine;
 [Serializable]
 public class DraroTra_DGH1_Open_Tortanor_Website_omd : MonoBehaviour
 {
-	public DraroTra_DGH1_Open_Tortanor_Website_omd()
-	{
-	}
-
 	/// <summary>
 	/// Clicking this object opens an external web page in the system browser.
 	/// </summary>

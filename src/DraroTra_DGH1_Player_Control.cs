@@ -9,7 +9,7 @@ public class DraroTra_DGH1_Player_Control : MonoBehaviour
 	public Vector3 moveDirection;
 	public CharacterController charController;
 
-	public DraroTra_DGH1_Player_Control() : base()
+	public DraroTra_DGH1_Player_Control()
 	{
 		walkSpeed = 1f;
 		gravity = 100;

@@ -4,10 +4,6 @@ using UnityEngine;
 [Serializable]
 public class DraroTra_DGH1_Rotation : MonoBehaviour
 {
-	public DraroTra_DGH1_Rotation()
-	{
-	}
-
 	public virtual void Update()
 	{
 		// Spins about local Y at 60 degrees per second, independent of frame rate.

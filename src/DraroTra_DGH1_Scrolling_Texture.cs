@@ -7,7 +7,7 @@ public class DraroTra_DGH1_Scrolling_Texture : MonoBehaviour
 	public float scrollSpeed;
 	public float scrollSpeed2;
 
-	public DraroTra_DGH1_Scrolling_Texture() : base()
+	public DraroTra_DGH1_Scrolling_Texture()
 	{
 		scrollSpeed = 0.04f;
 		scrollSpeed2 = 0.03f;

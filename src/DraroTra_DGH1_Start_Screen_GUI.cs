@@ -8,10 +8,6 @@ public class DraroTra_DGH1_Start_Screen_GUI : MonoBehaviour
 	public float areaHeight;
 	public AudioClip menusound;
 
-	public DraroTra_DGH1_Start_Screen_GUI()
-	{
-	}
-
 	public virtual void OnGUI()
 	{
 		float x = Screen.width * 0.5f - areaWidth * 0.5f;

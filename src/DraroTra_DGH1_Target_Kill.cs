@@ -15,14 +15,6 @@ public class DraroTra_DGH1_Target_Kill : MonoBehaviour
 	public GUIText killsnum;
 	public GameObject exitblokr;
 
-	public DraroTra_DGH1_Target_Kill()
-	{
-	}
-
-	static DraroTra_DGH1_Target_Kill()
-	{
-	}
-
 	public virtual void Awake()
 	{
 		kills = 0;

@@ -6,10 +6,6 @@ public class DraroTra_DGH1_Text_Rollover_Green : MonoBehaviour
 {
 	public AudioClip menuselect1;
 
-	public DraroTra_DGH1_Text_Rollover_Green()
-	{
-	}
-
 	/// <summary>
 	/// Hovering turns the text green and plays the select clip.
 	/// </summary>

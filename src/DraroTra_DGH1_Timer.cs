@@ -14,10 +14,6 @@ public class DraroTra_DGH1_Timer : MonoBehaviour
 	public GUIText thr21go;
 	public bool starttime;
 
-	public DraroTra_DGH1_Timer()
-	{
-	}
-
 	public virtual void Start()
 	{
 		time = 0;

@@ -11,10 +11,6 @@ public class EnemyDeath : MonoBehaviour
 	public static int kills;
 	public GUIText killsnum;
 
-	static EnemyDeath()
-	{
-	}
-
 	public virtual void Awake()
 	{
 		kills = 0;

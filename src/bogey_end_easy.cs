@@ -9,10 +9,6 @@ public class bogey_end_easy : MonoBehaviour
 	public int bogeyhits;
 	private Color startColor;
 
-	public bogey_end_easy()
-	{
-	}
-
 	public virtual void Awake()
 	{
 		bogeyhits = 0;

@@ -9,10 +9,6 @@ public class bogey_end_hard : MonoBehaviour
 	public int bogeyhits;
 	private Color startColor;
 
-	public bogey_end_hard()
-	{
-	}
-
 	public virtual void Awake()
 	{
 		bogeyhits = 0;

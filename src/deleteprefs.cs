@@ -4,10 +4,6 @@ using UnityEngine;
 [Serializable]
 public class deleteprefs : MonoBehaviour
 {
-	public deleteprefs()
-	{
-	}
-
 	public virtual void OnMouseDown()
 	{
 		// Clears every PlayerPrefs key, including the best time, the last time and the record

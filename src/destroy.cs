@@ -4,10 +4,6 @@ using UnityEngine;
 [Serializable]
 public class destroy : MonoBehaviour
 {
-	public destroy()
-	{
-	}
-
 	/// <summary>
 	/// Any collider entering this trigger removes this object, regardless of tag.
 	/// </summary>

@@ -13,14 +13,6 @@ public class done_blocker_destroy1 : MonoBehaviour
 	[NonSerialized]
 	public static int clicks;
 
-	public done_blocker_destroy1()
-	{
-	}
-
-	static done_blocker_destroy1()
-	{
-	}
-
 	public virtual void Start()
 	{
 		clicks = 0;

@@ -15,14 +15,6 @@ public class done_blocker_destroy15 : MonoBehaviour
 	[NonSerialized]
 	public static int clicks;
 
-	public done_blocker_destroy15()
-	{
-	}
-
-	static done_blocker_destroy15()
-	{
-	}
-
 	public virtual void Start()
 	{
 		// The key starts hidden and appears on the first Player entry.

@@ -13,14 +13,6 @@ public class done_blocker_destroy2 : MonoBehaviour
 	[NonSerialized]
 	public static int clicks;
 
-	public done_blocker_destroy2()
-	{
-	}
-
-	static done_blocker_destroy2()
-	{
-	}
-
 	public virtual void Start()
 	{
 		clicks = 0;

@@ -13,14 +13,6 @@ public class done_blocker_destroy3 : MonoBehaviour
 	[NonSerialized]
 	public static int clicks;
 
-	public done_blocker_destroy3()
-	{
-	}
-
-	static done_blocker_destroy3()
-	{
-	}
-
 	public virtual void Start()
 	{
 		clicks = 0;

@@ -4,10 +4,6 @@ using UnityEngine;
 [Serializable]
 public class dont_destroy_on_load : MonoBehaviour
 {
-	public dont_destroy_on_load()
-	{
-	}
-
 	public virtual void Awake()
 	{
 		UnityEngine.Object.DontDestroyOnLoad(transform.gameObject);

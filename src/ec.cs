@@ -5,10 +5,6 @@ using UnityEngine;
 [Serializable]
 public class ec : MonoBehaviour
 {
-	public ec()
-	{
-	}
-
 	public virtual void Start()
 	{
 		StartCoroutine(flickerLight());

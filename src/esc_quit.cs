@@ -4,10 +4,6 @@ using UnityEngine;
 [Serializable]
 public class esc_quit : MonoBehaviour
 {
-	public esc_quit()
-	{
-	}
-
 	public virtual void Update()
 	{
 		// r reloads the current scene, q loads level select and 9 loads endgame. Holding Escape
