@@ -1,7 +1,7 @@
 using Xunit;
 using static Scenes;
 
-// J7 and J8: the bomb countdown, the wrong bombs, the bogeys and the hint.
+// The bomb countdown, the wrong bombs, the bogeys and the hint.
 public class Bombs
 {
 	const string Bomb = @"
@@ -17,7 +17,7 @@ add Checkpoint Bomb_Timer1 explosionPrefab=Boom explosionSound=blast bombTimeGUI
 ";
 
 	[Fact]
-	public void J7_TheBombFallsAfter3Point2SecondsAndTheCheckpointAddsTimeAndPoints()
+	public void TheBombFallsAfter3Point2SecondsAndTheCheckpointAddsTimeAndPoints()
 	{
 		string output = Run(Bomb + @"
 frames 160
@@ -36,7 +36,7 @@ frames 26");
 	}
 
 	[Fact]
-	public void J7_AtZeroEachBombExplodesOnceAndItsLevelReloadsTwoSecondsLater()
+	public void AtZeroEachBombExplodesOnceAndItsLevelReloadsTwoSecondsLater()
 	{
 		string[] scenes = { "easy", "medium", "hard" };
 		for (int level = 1; level <= 3; level++)
@@ -45,7 +45,7 @@ frames 26");
 	}
 
 	[Fact]
-	public void J8_AWrongBombBlowsUpTheRobotAndReloads()
+	public void AWrongBombBlowsUpTheRobotAndReloads()
 	{
 		string output = Run(@"
 prefab Boom
@@ -60,7 +60,7 @@ frames 51");
 	}
 
 	[Fact]
-	public void J8_OnlyTheFirstBogeyClickReloadsAndTheHintShowsWhileInside()
+	public void OnlyTheFirstBogeyClickReloadsAndTheHintShowsWhileInside()
 	{
 		string output = Run(@"
 object Bogey

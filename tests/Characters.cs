@@ -1,11 +1,11 @@
 using Xunit;
 using static Scenes;
 
-// J17: character control.
+// Character control.
 public class Characters
 {
 	[Fact]
-	public void J17_ThePlayerFallsToTheFloorRunsForwardAndBacksTurning()
+	public void ThePlayerFallsToTheFloorRunsForwardAndBacksTurning()
 	{
 		string output = Run(@"
 object Player position=0,5,0
@@ -29,7 +29,7 @@ show Player DraroTra_DGH1_Player_Control.walkSpeed");
 	}
 
 	[Fact]
-	public void J17_ThePhysicsControllerMovesTurnsJumpsCapsTheFallPushesAndRidesPlatforms()
+	public void ThePhysicsControllerMovesTurnsJumpsCapsTheFallPushesAndRidesPlatforms()
 	{
 		string output = Run(@"
 object Player
@@ -81,7 +81,7 @@ show Rider Transform.position");
 	}
 
 	[Fact]
-	public void J17_TheBodiesFollowTheirKeysAndJumpOncePerLanding()
+	public void TheBodiesFollowTheirKeysAndJumpOncePerLanding()
 	{
 		string output = Run(@"
 object Jumper

@@ -2,7 +2,7 @@ using System;
 using Xunit;
 using static Scenes;
 
-// J15 and J16: the car and the cameras.
+// The car and the cameras.
 public class Driving
 {
 	// The car on wheels of radius 0.4 turning at that rpm: 500 rpm is 75 km/h, 1500 rpm 226.
@@ -37,7 +37,7 @@ add Car Antiroll WheelL=WL WheelR=WR
 ";
 
 	[Fact]
-	public void J15_AtStandstillTheCarSteersPullsFullyAndLightsItsBrakes()
+	public void AtStandstillTheCarSteersPullsFullyAndLightsItsBrakes()
 	{
 		string output = Run(Car(0) + @"
 axis Horizontal 1
@@ -55,7 +55,7 @@ show LightR Renderer.enabled");
 	}
 
 	[Fact]
-	public void J15_MovingTheCarDragsBrakesOnReverseFollowsTheGearAndCutsAtMaxSpeed()
+	public void MovingTheCarDragsBrakesOnReverseFollowsTheGearAndCutsAtMaxSpeed()
 	{
 		const string wheel = "show FL WheelCollider.motorTorque\nshow FL WheelCollider.brakeTorque\n";
 		string output = Run(Car(500) + "axis Vertical 1\nframes 3\n" + wheel + "show Car AudioSource.pitch\naxis Vertical -1\nframes 1\n" + wheel);
@@ -67,7 +67,7 @@ show LightR Renderer.enabled");
 	}
 
 	[Fact]
-	public void J15_AntirollLiftsTheCompressedSideAndTheWheelsFollowTheirKeys()
+	public void AntirollLiftsTheCompressedSideAndTheWheelsFollowTheirKeys()
 	{
 		string output = Run(LeaningCar + @"
 object Wheel
@@ -100,7 +100,7 @@ show Wheel2 Transform.eulerAngles");
 	}
 
 	[Fact]
-	public void J16_TheFollowCameraSitsBehindAndAboveLookingAtTheTarget()
+	public void TheFollowCameraSitsBehindAndAboveLookingAtTheTarget()
 	{
 		string output = Run(@"
 object Target position=4,1,2 rotation=0,90,0
@@ -118,7 +118,7 @@ show Camera2 Transform.eulerAngles");
 	}
 
 	[Fact]
-	public void J16_TheCarCameraCirclesAtFiveUnitsAndTheKeysSwitchCameras()
+	public void TheCarCameraCirclesAtFiveUnitsAndTheKeysSwitchCameras()
 	{
 		string output = Run(@"
 object Target position=10,3,10

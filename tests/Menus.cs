@@ -1,11 +1,11 @@
 using Xunit;
 using static Scenes;
 
-// J9 to J14: scene navigation, shortcuts, the start menu, pause, links and menu feedback.
+// Scene navigation, shortcuts, the start menu, pause, links and menu feedback.
 public class Menus
 {
 	[Fact]
-	public void J9_AClickOrATriggerEntryLoadsTheNamedScene()
+	public void AClickOrATriggerEntryLoadsTheNamedScene()
 	{
 		string output = Run(@"
 object Button
@@ -21,7 +21,7 @@ frames 1");
 	}
 
 	[Fact]
-	public void J10_NumberKeysLoadTheirScenesRReloadsAndHSoundsTheHorn()
+	public void NumberKeysLoadTheirScenesRReloadsAndHSoundsTheHorn()
 	{
 		string output = Run(@"
 object Keys
@@ -41,7 +41,7 @@ frames 1");
 	}
 
 	[Fact]
-	public void J10_HoldingEscapeQuitsAndEndsTheRun()
+	public void HoldingEscapeQuitsAndEndsTheRun()
 	{
 		string output = Run(@"
 object Keys
@@ -53,7 +53,7 @@ show Keys Transform.position");
 	}
 
 	[Fact]
-	public void J11_TheStartMenuButtonsPlayTheSoundAndLoadOrQuit()
+	public void TheStartMenuButtonsPlayTheSoundAndLoadOrQuit()
 	{
 		const string menu = "object Menu\nadd Menu AudioSource\nadd Menu DraroTra_DGH1_Start_Screen_GUI menusound=menu areaWidth=200 areaHeight=200\n";
 		string output = Run(menu + "click Play\nframes 1\n" + menu + "click Quit\nframes 1\n");
@@ -61,7 +61,7 @@ show Keys Transform.position");
 	}
 
 	[Fact]
-	public void J12_PauseStopsTimedMotionUntilPOrContinueAndPracticeMoreLeaves()
+	public void PauseStopsTimedMotionUntilPOrContinueAndPracticeMoreLeaves()
 	{
 		string output = Run(Driving.LeaningCar + @"
 object Spinner
@@ -97,13 +97,13 @@ show Spinner Transform.eulerAngles");
 	}
 
 	[Fact]
-	public void J13_AClickOpensTheAddress()
+	public void AClickOpensTheAddress()
 	{
 		Assert.Equal("0.00 open http://www.member-one.example/\n", Run("object Link\nadd Link zCalletro_URL\nmouse down Link"));
 	}
 
 	[Fact]
-	public void J14_HoverTurnsTextGreenAndTheSoundsPlay()
+	public void HoverTurnsTextGreenAndTheSoundsPlay()
 	{
 		string output = Run(@"
 object Text

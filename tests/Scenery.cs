@@ -3,11 +3,11 @@ using Play;
 using Xunit;
 using static Scenes;
 
-// J21 to J25: pressure pads, moving scenery, texture animation, trigger effects and texts; and the scene file.
+// Pressure pads, moving scenery, texture animation, trigger effects and texts; and the scene file.
 public class Scenery
 {
 	[Fact]
-	public void J21_TwoPlayerEntriesOnThePadRemoveTheBlocker()
+	public void TwoPlayerEntriesOnThePadRemoveTheBlocker()
 	{
 		string output = Run(@"
 object Player tag=Player
@@ -24,7 +24,7 @@ frames 1");
 	}
 
 	[Fact]
-	public void J21_PadsOfOneScriptShareTheirCountOnlyThePlayerCountsAndPad15ShowsTheKey()
+	public void PadsOfOneScriptShareTheirCountOnlyThePlayerCountsAndPad15ShowsTheKey()
 	{
 		string output = Run(@"
 object Player tag=Player
@@ -60,7 +60,7 @@ show Key Renderer.enabled");
 	}
 
 	[Fact]
-	public void J22_MoversSwingFiveUnitsEveryFiveSecondsRotatorsSpinAndTheShakerJitters()
+	public void MoversSwingFiveUnitsEveryFiveSecondsRotatorsSpinAndTheShakerJitters()
 	{
 		string output = Run(@"
 object Platform position=1,2,3
@@ -85,7 +85,7 @@ show Shaken Transform.position");
 	}
 
 	[Fact]
-	public void J23_TheSheetStepsATileATimeAndTheScrollsGrowWithTime()
+	public void TheSheetStepsATileATimeAndTheScrollsGrowWithTime()
 	{
 		string output = Run(@"
 object Sheet
@@ -107,7 +107,7 @@ show Sky Renderer.material.floats._EnvTimer");
 	}
 
 	[Fact]
-	public void J24_RespawnPutsWhateverEntersAtTheRespawnPoint()
+	public void RespawnPutsWhateverEntersAtTheRespawnPoint()
 	{
 		string output = Run(@"
 object Point position=1,2,3 rotation=0,90,0
@@ -121,7 +121,7 @@ show Crate Transform.eulerAngles");
 	}
 
 	[Fact]
-	public void J24_TheTriggersMoveTheSplashHideAndPushOnlyWhereTheirRulesSay()
+	public void TheTriggersMoveTheSplashHideAndPushOnlyWhereTheirRulesSay()
 	{
 		string output = Run(@"
 object Player tag=Player
@@ -164,7 +164,7 @@ frames 1");
 	}
 
 	[Fact]
-	public void J24_TheCubeIsMadeTheLightFlickersAndTheKeeperLastsUntilTheEnd()
+	public void TheCubeIsMadeTheLightFlickersAndTheKeeperLastsUntilTheEnd()
 	{
 		string output = Run(@"
 object Maker
@@ -197,7 +197,7 @@ frames 2");
 	}
 
 	[Fact]
-	public void J25_TheScoreAndTheHeldNameAreShown()
+	public void TheScoreAndTheHeldNameAreShown()
 	{
 		string output = Run(@"
 object Score

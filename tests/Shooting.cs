@@ -1,11 +1,11 @@
 using Xunit;
 using static Scenes;
 
-// J18 to J20: shooting with ammo, targets and doors, enemies.
+// Shooting with ammo, targets and doors, enemies.
 public class Shooting
 {
 	[Fact]
-	public void J18_FiringSpawnsTheBulletAtTheSpawnPointPushedForwardAndSpendsARound()
+	public void FiringSpawnsTheBulletAtTheSpawnPointPushedForwardAndSpendsARound()
 	{
 		string output = Run(@"
 prefab Bullet
@@ -48,7 +48,7 @@ show AmmoText GUIText.text");
 	}
 
 	[Fact]
-	public void J18_NothingFiresWhenEmptyTheEmptyRefillTakesTwoSecondsAndBulletsAgeOut()
+	public void NothingFiresWhenEmptyTheEmptyRefillTakesTwoSecondsAndBulletsAgeOut()
 	{
 		string output = Run(@"
 prefab Bullet
@@ -88,14 +88,14 @@ public class TargetsAndEnemies
 	}
 
 	[Fact]
-	public void J19_AFireballHitSplatsCountsAndRemovesTheTarget()
+	public void AFireballHitSplatsCountsAndRemovesTheTarget()
 	{
 		string output = Run(Targets(1) + "hit Target1 Fire\nframes 6\nshow Kills GUIText.text");
 		Assert.Equal("0.00 instantiate Splat(Clone)\n0.10 destroy Target1\nKills GUIText.text = 1\n", output);
 	}
 
 	[Fact]
-	public void J19_TheExitBlockerGoesAtExactly13Kills()
+	public void TheExitBlockerGoesAtExactly13Kills()
 	{
 		string scene = Targets(13);
 		for (int i = 1; i <= 12; i++) scene += $"hit Target{i} Fire\n";
@@ -105,7 +105,7 @@ public class TargetsAndEnemies
 	}
 
 	[Fact]
-	public void J19_DoorsOpenForThePlayerBallsAndFireballsRemoveAndTheRuleShowsInside()
+	public void DoorsOpenForThePlayerBallsAndFireballsRemoveAndTheRuleShowsInside()
 	{
 		string output = Run(@"
 object Player tag=Player
@@ -136,7 +136,7 @@ frames 100");
 	}
 
 	[Fact]
-	public void J20_TheChaserTurnsToThePlayerAndDiesOnTouchCountingOneKill()
+	public void TheChaserTurnsToThePlayerAndDiesOnTouchCountingOneKill()
 	{
 		string output = Run(@"
 prefab Splat
@@ -158,7 +158,7 @@ prefs");
 	}
 
 	[Fact]
-	public void J20_TheSpawnerSpawnsEveryTenthOfASecondAndOnlyThePlayerRemovesTheWave()
+	public void TheSpawnerSpawnsEveryTenthOfASecondAndOnlyThePlayerRemovesTheWave()
 	{
 		string output = Run(@"
 prefab Zombie

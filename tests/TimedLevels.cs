@@ -1,7 +1,7 @@
 using Xunit;
 using static Scenes;
 
-// J1 to J6: timed levels, record names, level-select boards, finish timers and countdowns.
+// Timed levels, record names, level-select boards, finish timers and countdowns.
 public class TimedLevels
 {
 	// A level with its finish, its two GUIText objects and the Player; the clock runs from 3.22 s.
@@ -11,7 +11,7 @@ public class TimedLevels
 		$"add Finish {timer} thr21go=Countdown GuiTime=Clock thr21gosound=beep finishsound=fanfare\n";
 
 	[Fact]
-	public void J1_CountdownRunFinishSavesTheTimesAndLoadsTheSelectScene()
+	public void CountdownRunFinishSavesTheTimesAndLoadsTheSelectScene()
 	{
 		string output = Run(Level("Timer_Start_l1") + @"
 frames 51
@@ -34,7 +34,7 @@ prefs");
 	}
 
 	[Fact]
-	public void J1_OnlyAStrictlyFasterRunIsARecordAndASecondEntrySavesNothingMore()
+	public void OnlyAStrictlyFasterRunIsARecordAndASecondEntrySavesNothingMore()
 	{
 		string run = Level("Timer_Start_l1") + "frames 400\nenter Finish Player\nframes 76\nprefs";
 		Assert.Contains("load level_1_select\nl1btime = 4.78\nl1lasttime = 4.78", Run(run, "l1btime float 4.78"));
@@ -47,14 +47,14 @@ prefs");
 	}
 
 	[Fact]
-	public void J1_TheFourSecondLevelWithoutCheckOnceGoesToCredits()
+	public void TheFourSecondLevelWithoutCheckOnceGoesToCredits()
 	{
 		string output = Run(Level("DraroTra_DGH1_Timer") + "frames 400\nenter Finish Player\nframes 201\nprefs");
 		Assert.Contains("12.00 load credits3\nl1btime = 4.78\nl1lasttime = 4.78", output);
 	}
 
 	[Fact]
-	public void J2_ClickingTheLevelObjectFinishesIt()
+	public void ClickingTheLevelObjectFinishesIt()
 	{
 		string output = Run(@"
 object Countdown
@@ -78,7 +78,7 @@ prefs");
 	}
 
 	[Fact]
-	public void J3_TheTypedNameIsCutTo20AndSavedForTheRecord()
+	public void TheTypedNameIsCutTo20AndSavedForTheRecord()
 	{
 		string output = Run(@"
 object NameBox
@@ -105,7 +105,7 @@ prefs");
 	}
 
 	[Fact]
-	public void J4_TheBoardShowsTheSavedTimesAndUnlocksFromALastTimeOf1()
+	public void TheBoardShowsTheSavedTimesAndUnlocksFromALastTimeOf1()
 	{
 		string output = Run(Board() + @"
 frames 1
@@ -126,7 +126,7 @@ prefs", "l1btime float 12.5", "l1lasttime float 1", "l1string string Ada", "l2la
 	}
 
 	[Fact]
-	public void J5_TheFinishTimersStopShowTheTimesAndAFastRunWithScore15EarnsDistinction()
+	public void TheFinishTimersStopShowTheTimesAndAFastRunWithScore15EarnsDistinction()
 	{
 		string output = Run(@"
 object Player
@@ -158,7 +158,7 @@ frames 251");
 	}
 
 	[Fact]
-	public void J5_TheSafeZoneTimerCountsDownAndLoadsTheEndFiveSecondsAfterEntry()
+	public void TheSafeZoneTimerCountsDownAndLoadsTheEndFiveSecondsAfterEntry()
 	{
 		string output = Run(@"
 object Player
@@ -174,7 +174,7 @@ frames 251");
 	}
 
 	[Fact]
-	public void J6_TheCountdownTextStepsEachSecondAndEachClickAddsAFrame()
+	public void TheCountdownTextStepsEachSecondAndEachClickAddsAFrame()
 	{
 		string output = Run(@"
 object Text
